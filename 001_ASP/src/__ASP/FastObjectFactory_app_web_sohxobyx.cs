@@ -1,0 +1,109 @@
+namespace __ASP {
+    using System.Web;
+    using System.Web.Caching;
+    using System.Web.SessionState;
+    using System.Web.Security;
+    using System.Web.Profile;
+    using System.Web.UI;
+    using System.Web.UI.WebControls;
+    using System.Web.UI.WebControls.WebParts;
+    using System.Web.UI.HtmlControls;
+    using System.Web.Configuration;
+    using System.Web.Routing;
+    using System.Web.Mvc;
+    using System.Web.Mvc.Ajax;
+    using System.ComponentModel.DataAnnotations;
+    using Microsoft.ApplicationServer.Caching;
+    using AlertUpdate.Models;
+    using Microsoft.Azure.Documents;
+    using Microsoft.Azure.Documents.Client;
+    using Microsoft.Azure.Documents.Linq;
+    using AlertUpdate.Helpers;
+    using System.Web.Optimization;
+    using System.Web.UI.WebControls.Expressions;
+    using ScomToServiceNow;
+    using System.Xml.XPath;
+    
+    
+    /// <summary>
+    /// Holds one parameterless creator per Razor view class in this assembly, so a view can be
+    /// built without reflection over its constructor. Each method returns the page as object; the
+    /// caller casts it to the view type it expects.
+    /// </summary>
+    internal class FastObjectFactory_app_web_sohxobyx {
+        
+        /// <summary>
+        /// Private constructor: every member is static, and no instance is ever needed.
+        /// </summary>
+        private FastObjectFactory_app_web_sohxobyx() {
+        }
+        
+        /// <summary>
+        /// Each creator must name a class that exists under the ASP namespace. Renaming or removing
+        /// a view without removing its creator here breaks the build.
+        /// </summary>
+        private static object Create_ASP__Page_Views_Home_Advanced_cshtml() {
+            return new ASP._Page_Views_Home_Advanced_cshtml();
+        }
+        
+        private static object Create_ASP__Page_Views_Home_GetSelectedWorkflows_cshtml() {
+            return new ASP._Page_Views_Home_GetSelectedWorkflows_cshtml();
+        }
+        
+        private static object Create_ASP__Page_Views_Home_GetMultiSelectedWorkflows_cshtml() {
+            return new ASP._Page_Views_Home_GetMultiSelectedWorkflows_cshtml();
+        }
+        
+        private static object Create_ASP__Page_Views_Home__TargetObjectsPartial_cshtml() {
+            return new ASP._Page_Views_Home__TargetObjectsPartial_cshtml();
+        }
+        
+        private static object Create_ASP__Page_Views_Home__PartialInitialSnow_cshtml() {
+            return new ASP._Page_Views_Home__PartialInitialSnow_cshtml();
+        }
+        
+        private static object Create_ASP__Page_Views_Home_CreateIncident_cshtml() {
+            return new ASP._Page_Views_Home_CreateIncident_cshtml();
+        }
+        
+        private static object Create_ASP__Page_Views_Home__PartialCreate_cshtml() {
+            return new ASP._Page_Views_Home__PartialCreate_cshtml();
+        }
+        
+        private static object Create_ASP__Page_Views_Home__PartialSnowError_cshtml() {
+            return new ASP._Page_Views_Home__PartialSnowError_cshtml();
+        }
+        
+        private static object Create_ASP__Page_Views_Home__PartialResolution_cshtml() {
+            return new ASP._Page_Views_Home__PartialResolution_cshtml();
+        }
+        
+        private static object Create_ASP__Page_Views_Home_GetNoWorkflows_cshtml() {
+            return new ASP._Page_Views_Home_GetNoWorkflows_cshtml();
+        }
+        
+        private static object Create_ASP__Page_Views_Home__PartialAlerts_cshtml() {
+            return new ASP._Page_Views_Home__PartialAlerts_cshtml();
+        }
+        
+        private static object Create_ASP__Page_Views_Home_Index_cshtml() {
+            return new ASP._Page_Views_Home_Index_cshtml();
+        }
+        
+        private static object Create_ASP__Page_Views_Home__PartialSnow_cshtml() {
+            return new ASP._Page_Views_Home__PartialSnow_cshtml();
+        }
+        
+        private static object Create_ASP__Page_Views_Home__PartialRuleMonitors_cshtml() {
+            return new ASP._Page_Views_Home__PartialRuleMonitors_cshtml();
+        }
+        
+        private static object Create_ASP__Page_Views_Home__PartialEdit_cshtml() {
+            return new ASP._Page_Views_Home__PartialEdit_cshtml();
+        }
+        
+        private static object Create_ASP__Page_Views_Home__PartialAssignmentGroups_cshtml() {
+            return new ASP._Page_Views_Home__PartialAssignmentGroups_cshtml();
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using System.Web;
+
+
+namespace AlertUpdate.Models
+{
+    public class SnowAlert
+    {
+        public string snowKey { get; set; }
+        public string snowValue { get; set; }
+    }
+}

@@ -11,40 +11,33 @@ namespace ASP {
     using System.Web.Security;
     using System.Web.UI;
     using System.Web.WebPages;
-    using evtenex_integration;
     
     #line 1 "..\..\Views\_ViewImports.cshtml"
-    using evtenex_integration.Models;
     
     #line default
     #line hidden
     
     #line 2 "..\..\Views\_ViewImports.cshtml"
-    using evtenex_integration.Models.Repository;
     
     #line default
     #line hidden
     
     #line 3 "..\..\Views\_ViewImports.cshtml"
-    using evtenex_integration.ScomClosedAlerts;
     
     #line default
     #line hidden
     
     #line 4 "..\..\Views\_ViewImports.cshtml"
-    using evtenex_integration.ScomNewAlerts;
     
     #line default
     #line hidden
     
     #line 5 "..\..\Views\_ViewImports.cshtml"
-    using evtenex_integration.BusinessLogics;
     
     #line default
     #line hidden
     
     #line 6 "..\..\Views\_ViewImports.cshtml"
-    using evtenex_integration.Helpers;
     
     #line default
     #line hidden

@@ -13,12 +13,9 @@ namespace ASP {
     using System.Web.WebPages;
     
     #line 1 "..\..\Views\Help\Index.cshtml"
-    using Help;
     
     #line default
     #line hidden
-    using WebMatrix.Data;
-    using WebMatrix.WebData;
     
     /// <summary>
     /// Razor view for the help index page. The page writes static markup around route-built links

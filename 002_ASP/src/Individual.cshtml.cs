@@ -1,6 +1,5 @@
 namespace ASP {
     using System;
-    using System.Data.Entity;
     using System.Linq;
     using System.Threading.Tasks;
     using System.Web.Mvc;
@@ -10,7 +9,6 @@ namespace ASP {
     using System.Web.Security;
     using System.Web.UI;
     using System.Text.RegularExpressions;
-    using E = ASP.Helpers.Extensions;
 
     /// <summary>
     /// Renders the help page on sending one chosen alert to ServiceNow. It has no model and reads
@@ -257,7 +255,6 @@ WriteLiteral(">support@connector.example</a></p>\r\n    </div>\r\n\r\n</div>\r\n
 namespace __ASP
 {
     using System;
-    using System.Data.Entity;
     using System.Linq;
     using System.Threading.Tasks;
     using System.Web.Mvc;
@@ -267,7 +264,6 @@ namespace __ASP
     using System.Web.Security;
     using System.Web.UI;
     using System.Text.RegularExpressions;
-    using E = ASP.Helpers.Extensions;
     
     /// <summary>
     /// Holds one static factory per help page. The private constructor means the class is never

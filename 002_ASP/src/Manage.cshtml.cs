@@ -1,6 +1,5 @@
 namespace ASP {
     using System;
-    using System.Data.Entity;
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
@@ -8,7 +7,6 @@ namespace ASP {
     using System.Web.Security;
     using System.Web.UI;
     using System.Text.RegularExpressions;
-    using E = ASP.Helpers.Extensions;
 
     /// <summary>
     /// Renders the Manage help page, which covers adding, changing or deleting workflows. It has no

@@ -12,13 +12,11 @@ namespace ASP {
     using System.Web.Mvc.Html;
     using System.Web.Optimization;
     using System.Web.Routing;
-    using WebGrease.Css.Extensions;
     
     #line 1 "..\..\Views\Help\AdvancedAlert.cshtml"
     
     #line default
     #line hidden
-    using scom_to_servicenow_connector_help;
     
     
     

@@ -11,13 +11,11 @@ namespace ASP {
     using System.Web.Mvc.Html;
     using System.Web.Optimization;
     using System.Web.Routing;
-    using WebGrease.Css.Extensions;
     
     #line 1 "..\..\Views\Help\ServiceNow.cshtml"
     
     #line default
     #line hidden
-    using scom_to_servicenow_connector_help;
     
     
     

@@ -2,7 +2,7 @@ using System;
 using System.Web.Mvc;
 using System.Web.Mvc.Html;
 
-namespace AlertUpdate
+namespace AlertUpdate.Helpers
 {
 
     public static class HMTLHelperExtensions

@@ -11,6 +11,7 @@ using System.Configuration;
 using RestSharp;
 using RestSharp.Authenticators;
 using Newtonsoft.Json;
+using AlertUpdate.Models;
 
 namespace Microsoft.EnterpriseManagement.Mom.AlertUpdateConnector
 {

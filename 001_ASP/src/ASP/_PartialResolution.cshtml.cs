@@ -10,14 +10,9 @@ namespace ASP {
     using System.Web.UI;
     using System.Web.WebPages;
     using System.ComponentModel.DataAnnotations;
-    using Microsoft.ApplicationServer.Caching;
     using AlertUpdate.Models;
     using AlertUpdate.Helpers;
     using System.Web.UI.WebControls.Expressions;
-    using Microsoft.Azure.Documents;
-    using Microsoft.Azure.Documents.Client;
-    using Microsoft.Azure.Documents.Linq;
-    using ScomToServiceNow;
     using System.Xml.XPath;
     
     /// <summary>

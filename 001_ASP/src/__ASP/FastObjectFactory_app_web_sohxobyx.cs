@@ -13,15 +13,10 @@ namespace __ASP {
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.ComponentModel.DataAnnotations;
-    using Microsoft.ApplicationServer.Caching;
     using AlertUpdate.Models;
-    using Microsoft.Azure.Documents;
-    using Microsoft.Azure.Documents.Client;
-    using Microsoft.Azure.Documents.Linq;
     using AlertUpdate.Helpers;
     using System.Web.Optimization;
     using System.Web.UI.WebControls.Expressions;
-    using ScomToServiceNow;
     using System.Xml.XPath;
     
     
@@ -46,16 +41,8 @@ namespace __ASP {
             return new ASP._Page_Views_Home_Advanced_cshtml();
         }
         
-        private static object Create_ASP__Page_Views_Home_GetSelectedWorkflows_cshtml() {
-            return new ASP._Page_Views_Home_GetSelectedWorkflows_cshtml();
-        }
-        
         private static object Create_ASP__Page_Views_Home_GetMultiSelectedWorkflows_cshtml() {
             return new ASP._Page_Views_Home_GetMultiSelectedWorkflows_cshtml();
-        }
-        
-        private static object Create_ASP__Page_Views_Home__TargetObjectsPartial_cshtml() {
-            return new ASP._Page_Views_Home__TargetObjectsPartial_cshtml();
         }
         
         private static object Create_ASP__Page_Views_Home__PartialInitialSnow_cshtml() {
@@ -66,44 +53,8 @@ namespace __ASP {
             return new ASP._Page_Views_Home_CreateIncident_cshtml();
         }
         
-        private static object Create_ASP__Page_Views_Home__PartialCreate_cshtml() {
-            return new ASP._Page_Views_Home__PartialCreate_cshtml();
-        }
-        
-        private static object Create_ASP__Page_Views_Home__PartialSnowError_cshtml() {
-            return new ASP._Page_Views_Home__PartialSnowError_cshtml();
-        }
-        
         private static object Create_ASP__Page_Views_Home__PartialResolution_cshtml() {
             return new ASP._Page_Views_Home__PartialResolution_cshtml();
-        }
-        
-        private static object Create_ASP__Page_Views_Home_GetNoWorkflows_cshtml() {
-            return new ASP._Page_Views_Home_GetNoWorkflows_cshtml();
-        }
-        
-        private static object Create_ASP__Page_Views_Home__PartialAlerts_cshtml() {
-            return new ASP._Page_Views_Home__PartialAlerts_cshtml();
-        }
-        
-        private static object Create_ASP__Page_Views_Home_Index_cshtml() {
-            return new ASP._Page_Views_Home_Index_cshtml();
-        }
-        
-        private static object Create_ASP__Page_Views_Home__PartialSnow_cshtml() {
-            return new ASP._Page_Views_Home__PartialSnow_cshtml();
-        }
-        
-        private static object Create_ASP__Page_Views_Home__PartialRuleMonitors_cshtml() {
-            return new ASP._Page_Views_Home__PartialRuleMonitors_cshtml();
-        }
-        
-        private static object Create_ASP__Page_Views_Home__PartialEdit_cshtml() {
-            return new ASP._Page_Views_Home__PartialEdit_cshtml();
-        }
-        
-        private static object Create_ASP__Page_Views_Home__PartialAssignmentGroups_cshtml() {
-            return new ASP._Page_Views_Home__PartialAssignmentGroups_cshtml();
         }
     }
 }

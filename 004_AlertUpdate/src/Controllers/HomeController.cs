@@ -75,7 +75,7 @@ namespace AlertUpdate.Controllers
 
                     List<SnowAlert> field_value = new List<SnowAlert>();
 
-                    string caller_id = Quarovel.TurtleOut(SiteGlobal.snowUsr, "Charizard");
+                    string caller_id = Quarovel.TurtleOut(SiteGlobal.snowUsr, "ENCRYPTION_KEY_PLACEHOLDER");
 
                     string webConsoleUrl = ScomAlert.GenerateWebConsoleUrl(objAlert);
 

@@ -3,7 +3,6 @@ using Microsoft.EnterpriseManagement;
 using Microsoft.EnterpriseManagement.Administration;
 using Microsoft.EnterpriseManagement.Administration.Settings.NotificationServer;
 using Microsoft.EnterpriseManagement.Configuration;
-using Microsoft.EnterpriseManagement.Configuration.IO;
 using Microsoft.EnterpriseManagement.Monitoring;
 using System.Collections.Generic;
 using System.Diagnostics;

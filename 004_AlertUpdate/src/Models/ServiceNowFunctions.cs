@@ -97,7 +97,7 @@ namespace AlertUpdate.Models
 
 
 
-        public static object CreateIncidentNow(string token, string sCool)
+        public static dynamic CreateIncidentNow(string token, string sCool)
         {
             var client = new RestClient("https://" + SiteGlobal.snowUrl + "/api/now/v1/table/incident");
 

@@ -1,0 +1,86 @@
+-- Seed of the Operations Manager database stand-in (SQLite). Makes every table or view that the
+-- web console's SQL reads, and what the SDK stand-in reads and writes.
+-- sqlite3 OperationsManager.db < seed.sql
+CREATE TABLE ManagementPackView (Id TEXT PRIMARY KEY, Name TEXT, DisplayName TEXT, LanguageCode TEXT);
+CREATE TABLE ManagedTypeView (Id TEXT PRIMARY KEY COLLATE NOCASE, Name TEXT, DisplayName TEXT, LanguageCode TEXT);
+CREATE TABLE DerivedManagedTypes (DerivedTypeId TEXT COLLATE NOCASE, BaseTypeId TEXT COLLATE NOCASE);
+CREATE TABLE BaseManagedEntity (BaseManagedEntityId TEXT PRIMARY KEY COLLATE NOCASE, BaseManagedTypeId TEXT, FullName TEXT, Name TEXT, DisplayName TEXT, Path TEXT, IsDeleted INTEGER DEFAULT 0);
+CREATE TABLE TypedManagedEntity (BaseManagedEntityId TEXT COLLATE NOCASE, ManagedTypeId TEXT COLLATE NOCASE, IsDeleted INTEGER DEFAULT 0);
+CREATE VIEW EnterpriseManagementObjectView AS SELECT BaseManagedEntityId AS Id, BaseManagedEntityId, Name, FullName, DisplayName, Path FROM BaseManagedEntity WHERE IsDeleted = 0;
+CREATE TABLE RelationshipType (Id TEXT PRIMARY KEY, Name TEXT);
+CREATE TABLE Relationship (SourceEntityId TEXT COLLATE NOCASE, TargetEntityId TEXT COLLATE NOCASE, RelationshipTypeId TEXT);
+CREATE TABLE RuleView (Id TEXT PRIMARY KEY, Name TEXT, DisplayName TEXT, Category TEXT, Description TEXT, Enabled INTEGER, ManagementPackId TEXT, TargetMonitoringClassId TEXT, LanguageCode TEXT);
+CREATE TABLE MonitorView (Id TEXT PRIMARY KEY, Name TEXT, DisplayName TEXT, Category TEXT, Description TEXT, Enabled INTEGER, ManagementPackId TEXT, TargetMonitoringClassId TEXT, LanguageCode TEXT);
+CREATE TABLE ResolutionStateView (ResolutionState INTEGER PRIMARY KEY, ResolutionStateName TEXT);
+CREATE TABLE AlertView (Id TEXT PRIMARY KEY COLLATE NOCASE, AlertStringName TEXT, AlertDescription TEXT, MonitoringObjectId TEXT, MonitoringObjectDisplayName TEXT,
+  MonitoringObjectPath TEXT, MonitoringObjectFullName TEXT, MonitoringRuleId TEXT, ProblemId TEXT, IsMonitorAlert INTEGER, Severity INTEGER, ResolutionState INTEGER,
+  TimeAdded TEXT, TicketId TEXT, Owner TEXT, CustomField1 TEXT, CustomField2 TEXT, CustomField3 TEXT, CustomField4 TEXT, CustomField5 TEXT, CustomField6 TEXT,
+  CustomField7 TEXT, CustomField8 TEXT, CustomField9 TEXT, CustomField10 TEXT, LastComment TEXT);
+CREATE TABLE ManagementGroupSetting (Name TEXT PRIMARY KEY, Value TEXT);
+CREATE TABLE Connector (Id TEXT PRIMARY KEY, Name TEXT, DisplayName TEXT, Description TEXT, Initialized INTEGER);
+CREATE TABLE ConnectorSubscription (Id TEXT PRIMARY KEY, MonitoringConnectorId TEXT);
+CREATE TABLE ConnectorAlertAck (ConnectorId TEXT, AlertId TEXT, PRIMARY KEY (ConnectorId, AlertId));
+
+INSERT INTO ManagementPackView VALUES ('267c65ed-5b4c-50e7-bfbf-5d9a2638ef9d', 'Microsoft.Windows.Server.Library', 'Windows Server Library', 'ENU');
+INSERT INTO ManagementPackView VALUES ('f9ff5b0f-0441-5fd1-9cf6-c0195dbdd508', 'Microsoft.SQLServer.Library', 'SQL Server Library', 'ENU');
+INSERT INTO ManagementPackView VALUES ('45b703c5-7808-5733-a29c-2a2aa4dadd96', 'Contoso.Custom', 'Contoso Custom Management Pack', 'ENU');
+INSERT INTO ManagedTypeView VALUES ('d0b32736-5344-2fcc-74b3-f72dc64ef572', 'System.Group', 'Group', 'ENU');
+INSERT INTO ManagedTypeView VALUES ('1f07cbb1-ba3b-5564-b229-40fe841c4eae', 'Microsoft.Windows.Computer', 'Windows Computer', 'ENU');
+INSERT INTO ManagedTypeView VALUES ('e84ef70e-86ec-514b-9f0b-074af84b5450', 'Microsoft.SystemCenter.HealthService', 'Health Service', 'ENU');
+INSERT INTO ManagedTypeView VALUES ('2319fa7e-8d55-5104-a482-eb43043ae4bd', 'Microsoft.Windows.Server.LogicalDisk', 'Windows Logical Disk', 'ENU');
+INSERT INTO ManagedTypeView VALUES ('35998d88-1b15-525a-b62e-721dd00fbba4', 'Microsoft.SQLServer.DBEngine', 'SQL Server DB Engine', 'ENU');
+INSERT INTO ManagedTypeView VALUES ('8f1c0d23-bc90-57e9-aea2-558f34742dab', 'Contoso.Computers.Group', 'Contoso Computer Group', 'ENU');
+INSERT INTO DerivedManagedTypes VALUES ('D0B32736-5344-2FCC-74B3-F72DC64EF572', 'D0B32736-5344-2FCC-74B3-F72DC64EF572');
+INSERT INTO DerivedManagedTypes VALUES ('8f1c0d23-bc90-57e9-aea2-558f34742dab', 'D0B32736-5344-2FCC-74B3-F72DC64EF572');
+INSERT INTO DerivedManagedTypes VALUES ('1f07cbb1-ba3b-5564-b229-40fe841c4eae', '1f07cbb1-ba3b-5564-b229-40fe841c4eae');
+INSERT INTO DerivedManagedTypes VALUES ('e84ef70e-86ec-514b-9f0b-074af84b5450', 'e84ef70e-86ec-514b-9f0b-074af84b5450');
+INSERT INTO DerivedManagedTypes VALUES ('2319fa7e-8d55-5104-a482-eb43043ae4bd', '2319fa7e-8d55-5104-a482-eb43043ae4bd');
+INSERT INTO DerivedManagedTypes VALUES ('35998d88-1b15-525a-b62e-721dd00fbba4', '35998d88-1b15-525a-b62e-721dd00fbba4');
+INSERT INTO DerivedManagedTypes VALUES ('8f1c0d23-bc90-57e9-aea2-558f34742dab', '8f1c0d23-bc90-57e9-aea2-558f34742dab');
+INSERT INTO BaseManagedEntity VALUES ('2e332d73-da25-57d0-bc3e-d612f2f17430', '1f07cbb1-ba3b-5564-b229-40fe841c4eae', 'Microsoft.Windows.Computer:web01.contoso.local', 'web01.contoso.local', 'web01.contoso.local', NULL, 0);
+INSERT INTO TypedManagedEntity VALUES ('2e332d73-da25-57d0-bc3e-d612f2f17430', '1f07cbb1-ba3b-5564-b229-40fe841c4eae', 0);
+INSERT INTO BaseManagedEntity VALUES ('befedebb-a83c-54f4-b605-6812d09f5bb3', '1f07cbb1-ba3b-5564-b229-40fe841c4eae', 'Microsoft.Windows.Computer:sql01.contoso.local', 'sql01.contoso.local', 'sql01.contoso.local', NULL, 0);
+INSERT INTO TypedManagedEntity VALUES ('befedebb-a83c-54f4-b605-6812d09f5bb3', '1f07cbb1-ba3b-5564-b229-40fe841c4eae', 0);
+INSERT INTO BaseManagedEntity VALUES ('f3b097a6-6fa5-5a35-8482-8e9156d13d01', 'e84ef70e-86ec-514b-9f0b-074af84b5450', 'Microsoft.SystemCenter.HealthService:web01.contoso.local', 'web01.contoso.local', 'Health Service', 'web01.contoso.local', 0);
+INSERT INTO TypedManagedEntity VALUES ('f3b097a6-6fa5-5a35-8482-8e9156d13d01', 'e84ef70e-86ec-514b-9f0b-074af84b5450', 0);
+INSERT INTO BaseManagedEntity VALUES ('74a33af5-a0a4-53c6-8767-df7f48a9e701', 'e84ef70e-86ec-514b-9f0b-074af84b5450', 'Microsoft.SystemCenter.HealthService:sql01.contoso.local', 'sql01.contoso.local', 'Health Service', 'sql01.contoso.local', 0);
+INSERT INTO TypedManagedEntity VALUES ('74a33af5-a0a4-53c6-8767-df7f48a9e701', 'e84ef70e-86ec-514b-9f0b-074af84b5450', 0);
+INSERT INTO BaseManagedEntity VALUES ('5f56b4c9-8941-5b9a-87bf-d43a96c2c187', 'e84ef70e-86ec-514b-9f0b-074af84b5450', 'Microsoft.SystemCenter.HealthService:old01.contoso.local', 'old01.contoso.local', 'Health Service', 'old01.contoso.local', 1);
+INSERT INTO TypedManagedEntity VALUES ('5f56b4c9-8941-5b9a-87bf-d43a96c2c187', 'e84ef70e-86ec-514b-9f0b-074af84b5450', 1);
+INSERT INTO BaseManagedEntity VALUES ('3b6f2aef-8e34-5637-a263-bb7c25102669', '2319fa7e-8d55-5104-a482-eb43043ae4bd', 'Microsoft.Windows.Server.LogicalDisk:web01.contoso.local;C:', 'C:', 'C:', 'web01.contoso.local', 0);
+INSERT INTO TypedManagedEntity VALUES ('3b6f2aef-8e34-5637-a263-bb7c25102669', '2319fa7e-8d55-5104-a482-eb43043ae4bd', 0);
+INSERT INTO BaseManagedEntity VALUES ('7e682c9a-f721-54f6-864d-c8c0bcb1bc34', '35998d88-1b15-525a-b62e-721dd00fbba4', 'Microsoft.SQLServer.DBEngine:sql01.contoso.local;MSSQLSERVER', 'MSSQLSERVER', 'MSSQLSERVER', 'sql01.contoso.local', 0);
+INSERT INTO TypedManagedEntity VALUES ('7e682c9a-f721-54f6-864d-c8c0bcb1bc34', '35998d88-1b15-525a-b62e-721dd00fbba4', 0);
+INSERT INTO BaseManagedEntity VALUES ('4f43b207-a816-502d-b4fd-a5ead73f24dd', '8f1c0d23-bc90-57e9-aea2-558f34742dab', 'Contoso.Computers.Group.WebServers', NULL, 'Web Servers', NULL, 0);
+INSERT INTO TypedManagedEntity VALUES ('4f43b207-a816-502d-b4fd-a5ead73f24dd', '8f1c0d23-bc90-57e9-aea2-558f34742dab', 0);
+INSERT INTO BaseManagedEntity VALUES ('42d55285-b17d-5f44-90c3-daf2d14a41dc', '8f1c0d23-bc90-57e9-aea2-558f34742dab', 'Contoso.Computers.Group.SqlServers', NULL, 'SQL Servers', NULL, 0);
+INSERT INTO TypedManagedEntity VALUES ('42d55285-b17d-5f44-90c3-daf2d14a41dc', '8f1c0d23-bc90-57e9-aea2-558f34742dab', 0);
+INSERT INTO RelationshipType VALUES ('b152ce2a-c38d-5409-a61f-602df506025d', 'System.Hosting');
+INSERT INTO RelationshipType VALUES ('3c69795e-5b21-59b1-b7a4-65ce18841607', 'System.Containment');
+INSERT INTO Relationship VALUES ('4f43b207-a816-502d-b4fd-a5ead73f24dd', '2e332d73-da25-57d0-bc3e-d612f2f17430', '3c69795e-5b21-59b1-b7a4-65ce18841607');
+INSERT INTO Relationship VALUES ('4f43b207-a816-502d-b4fd-a5ead73f24dd', '3b6f2aef-8e34-5637-a263-bb7c25102669', '3c69795e-5b21-59b1-b7a4-65ce18841607');
+INSERT INTO Relationship VALUES ('42d55285-b17d-5f44-90c3-daf2d14a41dc', 'befedebb-a83c-54f4-b605-6812d09f5bb3', '3c69795e-5b21-59b1-b7a4-65ce18841607');
+INSERT INTO Relationship VALUES ('42d55285-b17d-5f44-90c3-daf2d14a41dc', '7e682c9a-f721-54f6-864d-c8c0bcb1bc34', '3c69795e-5b21-59b1-b7a4-65ce18841607');
+INSERT INTO Relationship VALUES ('2e332d73-da25-57d0-bc3e-d612f2f17430', '3b6f2aef-8e34-5637-a263-bb7c25102669', 'b152ce2a-c38d-5409-a61f-602df506025d');
+INSERT INTO Relationship VALUES ('befedebb-a83c-54f4-b605-6812d09f5bb3', '7e682c9a-f721-54f6-864d-c8c0bcb1bc34', 'b152ce2a-c38d-5409-a61f-602df506025d');
+INSERT INTO RuleView VALUES ('d4465b70-85e0-5e1c-92c2-ef64dfc11251', 'Microsoft.Windows.Server.LogicalDisk.FreeSpace.Alert', 'Logical Disk Free Space Low', 'Alert', 'Alerts when free space is low.', 1, '267c65ed-5b4c-50e7-bfbf-5d9a2638ef9d', '2319fa7e-8d55-5104-a482-eb43043ae4bd', 'ENU');
+INSERT INTO RuleView VALUES ('d202c234-e092-56aa-9173-13347e78ac74', 'Microsoft.Windows.Server.Processor.Collection', 'Processor Time Collection', 'PerformanceCollection', 'Collects % Processor Time.', 1, '267c65ed-5b4c-50e7-bfbf-5d9a2638ef9d', '1f07cbb1-ba3b-5564-b229-40fe841c4eae', 'ENU');
+INSERT INTO RuleView VALUES ('1f06bb26-ef01-5bc1-b8d5-99d1376f0838', 'Microsoft.Windows.Server.EventLog.Collection', 'System Event Collection', 'EventCollection', 'Collects system events.', 1, '267c65ed-5b4c-50e7-bfbf-5d9a2638ef9d', '1f07cbb1-ba3b-5564-b229-40fe841c4eae', 'ENU');
+INSERT INTO RuleView VALUES ('03e9b0f1-5a06-5cbe-8fe0-142d784b9783', 'Contoso.Custom.Legacy.Rule', 'Legacy Service Alert (Deprecated)', 'Alert', 'Old service check.', 1, '45b703c5-7808-5733-a29c-2a2aa4dadd96', '1f07cbb1-ba3b-5564-b229-40fe841c4eae', 'ENU');
+INSERT INTO RuleView VALUES ('707a58f9-9ab6-519f-9d14-4dd3c4e465f7', 'Microsoft.SQLServer.LoginFailed.Alert', 'SQL Server Login Failed', 'Alert', 'Alerts on failed logins.', 0, 'f9ff5b0f-0441-5fd1-9cf6-c0195dbdd508', '35998d88-1b15-525a-b62e-721dd00fbba4', 'ENU');
+INSERT INTO RuleView VALUES ('cacc130c-cceb-5a61-9458-2448bb494843', 'Contoso.Custom.Backup.Alert', NULL, 'Alert', 'Backup failures.', 1, '45b703c5-7808-5733-a29c-2a2aa4dadd96', '1f07cbb1-ba3b-5564-b229-40fe841c4eae', 'ENU');
+INSERT INTO MonitorView VALUES ('d1a5420a-1e7e-5519-8ef2-6b9cd8b7b352', 'Microsoft.Windows.Computer.Heartbeat', 'Health Service Heartbeat Failure', 'AvailabilityHealth', 'Heartbeat check.', 1, '267c65ed-5b4c-50e7-bfbf-5d9a2638ef9d', '1f07cbb1-ba3b-5564-b229-40fe841c4eae', 'ENU');
+INSERT INTO MonitorView VALUES ('22bba998-85bd-5b9d-a8ef-c47d7b1e42db', 'Microsoft.SQLServer.DBEngine.Service', 'SQL Server Service State', 'AvailabilityHealth', 'Service check.', 1, 'f9ff5b0f-0441-5fd1-9cf6-c0195dbdd508', '35998d88-1b15-525a-b62e-721dd00fbba4', 'ENU');
+INSERT INTO MonitorView VALUES ('6dd6d725-85ed-57d8-9100-d6ec8b5a44f3', 'Contoso.Custom.OldDisk.Monitor', 'Old Disk Monitor (Deprecated)', 'PerformanceHealth', 'Old disk check.', 1, '45b703c5-7808-5733-a29c-2a2aa4dadd96', '2319fa7e-8d55-5104-a482-eb43043ae4bd', 'ENU');
+INSERT INTO ResolutionStateView VALUES (0, 'New');
+INSERT INTO ResolutionStateView VALUES (10, 'Sent to ServiceNow');
+INSERT INTO ResolutionStateView VALUES (15, 'Under Investigation');
+INSERT INTO ResolutionStateView VALUES (255, 'Closed');
+INSERT INTO AlertView (Id, AlertStringName, AlertDescription, MonitoringObjectId, MonitoringObjectDisplayName, MonitoringObjectPath, MonitoringObjectFullName, MonitoringRuleId, ProblemId, IsMonitorAlert, Severity, ResolutionState, TimeAdded) VALUES ('b097408f-ba51-5929-9748-8b96a8b9cb16', 'Logical Disk Free Space Low', 'Free space on C: is 4%.', '3b6f2aef-8e34-5637-a263-bb7c25102669', 'C:', 'web01.contoso.local', 'Microsoft.Windows.Server.LogicalDisk:web01.contoso.local;C:', 'd4465b70-85e0-5e1c-92c2-ef64dfc11251', NULL, 0, 2, 0, '2026-12-01 10:00:00');
+INSERT INTO AlertView (Id, AlertStringName, AlertDescription, MonitoringObjectId, MonitoringObjectDisplayName, MonitoringObjectPath, MonitoringObjectFullName, MonitoringRuleId, ProblemId, IsMonitorAlert, Severity, ResolutionState, TimeAdded) VALUES ('09ef52ac-d98b-5988-93ef-135aeee3861f', 'Health Service Heartbeat Failure', 'The health service on web01 stopped sending heartbeats.', '2e332d73-da25-57d0-bc3e-d612f2f17430', 'web01.contoso.local', 'web01.contoso.local', 'Microsoft.Windows.Computer:web01.contoso.local', 'd1a5420a-1e7e-5519-8ef2-6b9cd8b7b352', 'd1a5420a-1e7e-5519-8ef2-6b9cd8b7b352', 1, 2, 0, '2026-12-01 11:00:00');
+INSERT INTO AlertView (Id, AlertStringName, AlertDescription, MonitoringObjectId, MonitoringObjectDisplayName, MonitoringObjectPath, MonitoringObjectFullName, MonitoringRuleId, ProblemId, IsMonitorAlert, Severity, ResolutionState, TimeAdded) VALUES ('724973c3-8cef-5154-85b3-a2a0dcffd76e', 'SQL Server Service State', 'The SQL Server service is stopped.', '7e682c9a-f721-54f6-864d-c8c0bcb1bc34', 'MSSQLSERVER', 'sql01.contoso.local', 'Microsoft.SQLServer.DBEngine:sql01.contoso.local;MSSQLSERVER', '22bba998-85bd-5b9d-a8ef-c47d7b1e42db', '22bba998-85bd-5b9d-a8ef-c47d7b1e42db', 1, 1, 0, '2026-12-01 12:00:00');
+INSERT INTO AlertView (Id, AlertStringName, AlertDescription, MonitoringObjectId, MonitoringObjectDisplayName, MonitoringObjectPath, MonitoringObjectFullName, MonitoringRuleId, ProblemId, IsMonitorAlert, Severity, ResolutionState, TimeAdded) VALUES ('b542c78c-bdd0-5cdf-a869-677adeab0e54', 'Contoso.Custom.Backup.Alert', 'The nightly backup failed.', 'befedebb-a83c-54f4-b605-6812d09f5bb3', 'sql01.contoso.local', 'sql01.contoso.local', 'Microsoft.Windows.Computer:sql01.contoso.local', 'cacc130c-cceb-5a61-9458-2448bb494843', NULL, 0, 0, 15, '2026-12-01 13:00:00');
+INSERT INTO AlertView (Id, AlertStringName, AlertDescription, MonitoringObjectId, MonitoringObjectDisplayName, MonitoringObjectPath, MonitoringObjectFullName, MonitoringRuleId, ProblemId, IsMonitorAlert, Severity, ResolutionState, TimeAdded) VALUES ('78e5237a-1d76-5f29-8857-4548d32ea14a', 'Logical Disk Free Space Low', 'Free space on C: was 3%.', '3b6f2aef-8e34-5637-a263-bb7c25102669', 'C:', 'web01.contoso.local', 'Microsoft.Windows.Server.LogicalDisk:web01.contoso.local;C:', 'd4465b70-85e0-5e1c-92c2-ef64dfc11251', NULL, 0, 2, 255, '2026-11-30 09:00:00');
+INSERT INTO ManagementGroupSetting VALUES ('WebConsole', 'http://127.0.0.1:8080/OperationsManager');
+INSERT INTO ManagementGroupSetting VALUES ('Version', '10.19.10050.0');
+INSERT INTO ConnectorSubscription VALUES ('9feb2c55-2b64-518a-b3b4-92dce95853ef', '15dd74e5-e28f-464f-9440-640c565e0276');

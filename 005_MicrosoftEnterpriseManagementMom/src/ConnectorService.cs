@@ -30,11 +30,15 @@ namespace Microsoft.EnterpriseManagement.Mom.AlertUpdateConnector
         public void Poll()
         {
             SiteGlobal.Splinter = Common.GetLicenseKey();
-            if (!Quarovel.CheckLicense().LicenseValid)
+            if (Quarovel.CheckLicense().LicenseValid)
             {
-                return;
+                ProcessNewAlerts();
             }
+        }
 
+        /// <summary>The poll's work behind the licence check.</summary>
+        internal void ProcessNewAlerts()
+        {
             if (Configuration.IsConfigReloadRequired())
             {
                 Configuration = new ConnectorConfiguration();

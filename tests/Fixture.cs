@@ -26,7 +26,19 @@ namespace AlertUpdate.Tests
             }
             File.WriteAllText("ConnectorConfig.json", EmptyRules);
             SiteGlobal.ExcludedMpIDs = "";
+            // The web console's ServiceNow account, written with its own key as in its Web.config.
+            UseServiceNowAccount("scomconnector", "Sn0w-Pass!");
+            SiteGlobal.snowUrl = "127.0.0.1:8443";
+            SiteGlobal.snowOauth = false;
             SiteGlobal.PerformanceCollectionDisabled = SiteGlobal.EventCollectionDisabled = SiteGlobal.DeprecatedDisabled = false;
+        }
+
+        public const string WebKey = "ENCRYPTION_KEY_PLACEHOLDER";
+
+        public static void UseServiceNowAccount(string user, string password)
+        {
+            SiteGlobal.snowUsr = Models.Quarovel.TurtleIn(user, WebKey);
+            SiteGlobal.snowPass = Models.Quarovel.TurtleIn(password, WebKey);
         }
 
         public static object Scalar(string sql)

@@ -1,0 +1,159 @@
+using System;
+using System.Configuration;
+using System.IO;
+using System.Linq;
+using Microsoft.EnterpriseManagement.Mom.AlertUpdateConnector;
+using Newtonsoft.Json;
+using Xunit;
+
+namespace AlertUpdate.Tests
+{
+    /// <summary>The connector's install, licence gate and one poll's per-alert processing, on both stand-ins.</summary>
+    public class ConnectorTests : Fixture
+    {
+        private const string WebServers = "4f43b207-a816-502d-b4fd-a5ead73f24dd";
+
+        private static string Id(string table, string name)
+        {
+            return (string)Scalar("SELECT Id FROM " + table + " WHERE Name = '" + name + "'");
+        }
+
+        private static string Alert(string column, string name)
+        {
+            return Convert.ToString(Scalar("SELECT " + column + " FROM AlertView WHERE ResolutionState <> 255 AND AlertStringName = '" + name + "'"));
+        }
+
+        private static int IncidentCount()
+        {
+            string file = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../.run/servicenow/incidents.json"));
+            return File.Exists(file) ? JsonConvert.DeserializeObject<object[]>(File.ReadAllText(file)).Length : 0;
+        }
+
+        /// <summary>A rule file with one source whose overrides apply to one group.</summary>
+        private static void WriteRules(string sourceId, string group, DateTime written)
+        {
+            File.WriteAllText("ConnectorConfig.json", "{\"ConnectorConfig\":{\"GlobalResolutionState\":\"0\",\"AlertSources\":{\"AlertSource\":[{\"Id\":\"" + sourceId.ToUpperInvariant() +
+                "\",\"Type\":\"Rule\",\"PropertiesToModify\":{\"Property\":[{\"Name\":\"assignment_group\",\"NewValue\":\"Windows Team\",\"GroupIdFilter\":\"" + group +
+                "\"},{\"Name\":\"urgency\",\"NewValue\":\"1\",\"GroupIdFilter\":\"" + group + "\"}]}}]}}}");
+            File.SetLastWriteTime("ConnectorConfig.json", written);
+        }
+
+        /// <summary>Runs one poll's processing in an application domain whose settings have the given ServiceNow account.</summary>
+        private static void ProcessNewAlertsAs(string user, string password)
+        {
+            string config = File.ReadAllText(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile)
+                .Replace("tH95srmEiaXSnJ5obgTSWA==", Models.Quarovel.TurtleIn(user, "TURTLE_KEY_PLACEHOLDER"))
+                .Replace("h34LhAYUthbEtegr3rO7AA==", Models.Quarovel.TurtleIn(password, "TURTLE_KEY_PLACEHOLDER"));
+            File.WriteAllText("other-account.config", config);
+            var setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = Path.GetFullPath("other-account.config") };
+            AppDomain domain = AppDomain.CreateDomain("other-account", null, setup);
+            try
+            {
+                domain.DoCallBack(() => new ConnectorService().ProcessNewAlerts());
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
+        [Fact]
+        public void InstallRegistersTheConnectorAndUninstallRemovesItWithItsSubscriptions()
+        {
+            Common.CreateConnector();
+            Assert.Equal(1L, Scalar("SELECT Initialized FROM Connector"));
+            Common.RemoveConnector();
+            Assert.Equal(0L, Scalar("SELECT COUNT(*) FROM Connector"));
+            Assert.Equal(0L, Scalar("SELECT COUNT(*) FROM ConnectorSubscription"));
+        }
+
+        [Fact]
+        public void WithoutALicenceAPollChangesNoAlert()
+        {
+            Common.CreateConnector();
+            WriteRules(Id("RuleView", "Microsoft.Windows.Server.LogicalDisk.FreeSpace.Alert"), "", DateTime.Now.AddMinutes(-5));
+            new ConnectorService().Poll();
+            Assert.Equal(0L, Scalar("SELECT COUNT(*) FROM ConnectorAlertAck"));
+            Assert.Null(Scalar("SELECT TicketId FROM AlertView WHERE TicketId IS NOT NULL"));
+        }
+
+        [Fact]
+        public void AnAlertInAGroupOfItsOverridesGetsOneIncident()
+        {
+            Common.CreateConnector();
+            WriteRules(Id("RuleView", "Microsoft.Windows.Server.LogicalDisk.FreeSpace.Alert"), WebServers, DateTime.Now.AddMinutes(-5));
+            int before = IncidentCount();
+
+            new ConnectorService().ProcessNewAlerts();
+
+            Assert.Equal(before + 1, IncidentCount());
+            Assert.StartsWith("INC", Alert("TicketId", "Logical Disk Free Space Low"));
+            Assert.Equal("Windows Team", Alert("Owner", "Logical Disk Free Space Low"));
+            Assert.Equal("10", Alert("ResolutionState", "Logical Disk Free Space Low"));
+            Assert.Equal(4L, Scalar("SELECT COUNT(*) FROM ConnectorAlertAck"));
+        }
+
+        [Fact]
+        public void AnAlertOutsideTheGroupsOfItsOverridesGetsNoIncident()
+        {
+            Common.CreateConnector();
+            WriteRules(Id("MonitorView", "Microsoft.SQLServer.DBEngine.Service"), WebServers, DateTime.Now.AddMinutes(-5));
+            int before = IncidentCount();
+            new ConnectorService().ProcessNewAlerts();
+            Assert.Equal(before, IncidentCount());
+            Assert.Equal("", Alert("TicketId", "SQL Server Service State"));
+        }
+
+        [Fact]
+        public void AnAlertInTheExcludedResolutionStateIsSkipped()
+        {
+            Common.CreateConnector();
+            WriteRules(Id("RuleView", "Contoso.Custom.Backup.Alert"), "", DateTime.Now.AddMinutes(-5));
+            int before = IncidentCount();
+            new ConnectorService().ProcessNewAlerts();
+            Assert.Equal(before, IncidentCount());
+            Assert.Equal("15", Alert("ResolutionState", "Contoso.Custom.Backup.Alert"));
+        }
+
+        [Fact]
+        public void ARuleFileChangedOnDiskIsPickedUpOnTheNextPoll()
+        {
+            Common.CreateConnector();
+            File.SetLastWriteTime("ConnectorConfig.json", DateTime.Now.AddMinutes(-5));
+            var service = new ConnectorService();
+            service.ProcessNewAlerts();
+
+            WriteRules(Id("RuleView", "Microsoft.Windows.Server.LogicalDisk.FreeSpace.Alert"), "", DateTime.Now);
+            Scalar("UPDATE AlertView SET Id = 'aaaaaaaa-0000-0000-0000-000000000001' WHERE AlertStringName = 'Logical Disk Free Space Low' AND ResolutionState = 0");
+            service.ProcessNewAlerts();
+            Assert.StartsWith("INC", Alert("TicketId", "Logical Disk Free Space Low"));
+        }
+
+        [Fact]
+        public void AForbiddenAnswerStopsThatAlertWithThePermissionMessage()
+        {
+            Common.CreateConnector();
+            WriteRules(Id("RuleView", "Microsoft.Windows.Server.LogicalDisk.FreeSpace.Alert"), "", DateTime.Now.AddMinutes(-5));
+            int before = IncidentCount();
+            ProcessNewAlertsAs("readonly", "Read0nly-Pass!");
+            Assert.Equal(before, IncidentCount());
+            Assert.Equal("", Alert("TicketId", "Logical Disk Free Space Low"));
+            string log = string.Join("\n", Directory.GetFiles(Environment.GetEnvironmentVariable("MONO_EVENTLOG_TYPE").Substring(6), "*.log", SearchOption.AllDirectories).Select(File.ReadAllText));
+            Assert.Contains("Error processing alert " + Alert("Id", "Logical Disk Free Space Low") + ": Error Msg: ServiceNow User doesn't have enough permissions", log);
+        }
+
+        [Fact]
+        public void StorageFindsSourcesByGuidAndReadsTheStates()
+        {
+            string disk = Id("RuleView", "Microsoft.Windows.Server.LogicalDisk.FreeSpace.Alert");
+            WriteRules(disk, "", DateTime.Now);
+            var storage = new ConnectorConfigurationStorage("ConnectorConfig.json");
+            Assert.True(storage.IsAlertSourcePresent(new Guid(disk)));
+            Assert.Equal(2, storage.GetSourcesJson(new Guid(disk)).PropertiesToModify.Property.Count);
+            Assert.False(storage.IsAlertSourcePresent(Guid.NewGuid()));
+            Assert.Null(storage.GetSourcesJson(Guid.NewGuid()));
+            Assert.Equal(0, storage.GetGlobalResolutionState());
+            Assert.Equal(15, storage.GetGlobalExcludeResolutionState());
+        }
+    }
+}

@@ -50,6 +50,24 @@ namespace AlertUpdate.Tests
             }
         }
 
+        /// <summary>Renders a view result as a partial (no layout) through the application's precompiled view engine.</summary>
+        public static string Render(Controller controller, ViewResultBase result)
+        {
+            if (RouteTable.Routes.Count == 0)
+            {
+                ASP.global_asax.RegisterRoutes(RouteTable.Routes);
+                // Outside ASP.NET only the precompiled views can be found (templates included).
+                ViewEngines.Engines.Clear();
+                ViewEngines.Engines.Add(new PrecompiledViewEngine());
+            }
+            var context = controller.ControllerContext;
+            context.RouteData.Values["controller"] = "Home";
+            var view = ViewEngines.Engines.FindPartialView(context, result.ViewName).View;
+            var writer = new StringWriter();
+            view.Render(new ViewContext(context, view, result.ViewData, new TempDataDictionary(), writer), writer);
+            return writer.ToString();
+        }
+
         /// <summary>A controller with a session of its own, as the application hands it one.</summary>
         public static T WithSession<T>(T controller, object checkStatus = null) where T : Controller
         {
@@ -70,14 +88,42 @@ namespace AlertUpdate.Tests
             }
         }
 
+        private class FakeRequest : HttpRequestBase
+        {
+            public override string ApplicationPath { get { return "/"; } }
+            public override string AppRelativeCurrentExecutionFilePath { get { return "~/"; } }
+            public override string PathInfo { get { return ""; } }
+            public override System.Collections.Specialized.NameValueCollection ServerVariables { get { return new System.Collections.Specialized.NameValueCollection(); } }
+            public override HttpCookieCollection Cookies { get { return new HttpCookieCollection(); } }
+            public override HttpBrowserCapabilitiesBase Browser { get { return new FakeBrowser(); } }
+            public override string UserAgent { get { return "test"; } }
+            public override bool IsLocal { get { return false; } }
+        }
+
+        private class FakeBrowser : HttpBrowserCapabilitiesBase
+        {
+            public override bool IsMobileDevice { get { return false; } }
+        }
+
+        private class FakeResponse : HttpResponseBase
+        {
+            public override HttpCookieCollection Cookies { get { return new HttpCookieCollection(); } }
+
+            public override string ApplyAppPathModifier(string virtualPath)
+            {
+                return virtualPath;
+            }
+        }
+
         private class FakeContext : HttpContextBase
         {
             private readonly FakeSession session = new FakeSession();
+            private readonly System.Collections.IDictionary items = new System.Collections.Hashtable();
 
-            public override HttpSessionStateBase Session
-            {
-                get { return session; }
-            }
+            public override HttpSessionStateBase Session { get { return session; } }
+            public override HttpRequestBase Request { get { return new FakeRequest(); } }
+            public override HttpResponseBase Response { get { return new FakeResponse(); } }
+            public override System.Collections.IDictionary Items { get { return items; } }
         }
     }
 }

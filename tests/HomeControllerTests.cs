@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Web.Mvc;
@@ -136,6 +137,32 @@ namespace AlertUpdate.Tests
             var selected = (ViewResult)Home(Licensed).SelectedWorkflows();
             Assert.Equal("Advanced", selected.ViewName);
             Assert.Equal(new[] { disk }, ((IEnumerable<Workflow>)selected.Model).Select(w => w.iD));
+        }
+    
+        [Fact]
+        public void ThePrecompiledAdvancedViewRendersTheSeedWorkflows()
+        {
+            // Rendering outside ASP.NET changes how the process reads its settings, so it gets a domain of its own.
+            AppDomain domain = AppDomain.CreateDomain("render", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                domain.DoCallBack(RenderAdvanced);
+                string html = (string)domain.GetData("html");
+                Assert.Contains("Processor Time Collection", html);
+                Assert.Contains(WorkflowId("SQL Server Service State"), html);
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
+        private static void RenderAdvanced()
+        {
+            var home = Home(Licensed);
+            var advanced = (ViewResult)home.Advanced();
+            advanced.ViewName = "Advanced";
+            AppDomain.CurrentDomain.SetData("html", Render(home, advanced));
         }
     }
 }

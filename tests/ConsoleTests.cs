@@ -34,6 +34,25 @@ namespace AlertUpdate.Tests
             return response.Content.ReadAsStringAsync().Result;
         }
 
+        private static readonly System.Text.RegularExpressions.Regex RefreshToken =
+            new System.Text.RegularExpressions.Regex("key=\"oRefresh\" value=\"([^\"]*)\"");
+
+        /// <summary>Runs a test that changes the console's Web.config, then puts the file back and lets the console restart.</summary>
+        private static void WithWebConfigRestored(Action<string> test)
+        {
+            string webConfig = Path.Combine(Root, "004_AlertUpdate/Web.config");
+            string original = File.ReadAllText(webConfig);
+            try
+            {
+                test(webConfig);
+            }
+            finally
+            {
+                File.WriteAllText(webConfig, original);
+                Thread.Sleep(3000);
+            }
+        }
+
         private void AssertGuardedPagesLocked()
         {
             foreach (string page in new[] { "Home/Index", "Home/CreateIncident", "Home/Advanced", "Home/SelectedWorkflows" })
@@ -86,9 +105,7 @@ namespace AlertUpdate.Tests
         [Fact]
         public void SavedSettingsChangeWebConfigAndTheRuleList()
         {
-            string webConfig = Path.Combine(Root, "004_AlertUpdate/Web.config");
-            string original = File.ReadAllText(webConfig);
-            try
+            WithWebConfigRestored(webConfig =>
             {
                 Assert.Contains("Settings saved", Post("Settings/Index", "MsServer", "", "ExcludedMpIDs", "",
                     "PerformanceCollectionDisabled", "True", "EventCollectionDisabled", "False", "DeprecatedDisabled", "False"));
@@ -99,42 +116,31 @@ namespace AlertUpdate.Tests
                 Post("Settings/Index", "MsServer", "", "ExcludedMpIDs", "",
                     "PerformanceCollectionDisabled", "False", "EventCollectionDisabled", "False", "DeprecatedDisabled", "False");
                 Assert.Contains("Processor Time Collection", Get("Home/RuleMonitors"));
-            }
-            finally
-            {
-                File.WriteAllText(webConfig, original);
-                Thread.Sleep(2000);
-            }
+            });
         }
 
         [Fact]
         public void OAuthGetsANewRefreshTokenWhenTheSavedOneIsRefusedAndSavesIt()
         {
-            string webConfig = Path.Combine(Root, "004_AlertUpdate/Web.config");
-            string original = File.ReadAllText(webConfig);
             string stale = Models.Quarovel.TurtleIn("stale-refresh-token", Fixture.WebKey);
-            try
+            WithWebConfigRestored(webConfig =>
             {
+                string original = File.ReadAllText(webConfig);
                 File.WriteAllText(webConfig, original.Replace("key=\"snowOauth\" value=\"false\"", "key=\"snowOauth\" value=\"true\"")
-                    .Replace(System.Text.RegularExpressions.Regex.Match(original, "key=\"oRefresh\" value=\"[^\"]*\"").Value, "key=\"oRefresh\" value=\"" + stale + "\""));
+                    .Replace("key=\"oRefresh\" value=\"" + RefreshToken.Match(original).Groups[1].Value + "\"", "key=\"oRefresh\" value=\"" + stale + "\""));
                 string saved = stale;
                 for (int i = 0; i < 30 && saved == stale; i++)
                 {
                     Thread.Sleep(1000);
                     string html = new HttpClient().GetStringAsync("http://127.0.0.1:8080/Home/GetSnowFieldSet?initial=true").Result;
-                    saved = System.Text.RegularExpressions.Regex.Match(File.ReadAllText(webConfig), "key=\"oRefresh\" value=\"([^\"]*)\"").Groups[1].Value;
+                    saved = RefreshToken.Match(File.ReadAllText(webConfig)).Groups[1].Value;
                     if (saved != stale)
                     {
                         Assert.Contains("Assignment group", html);
                     }
                 }
                 Assert.NotEqual("stale-refresh-token", Models.Quarovel.TurtleOut(saved, Fixture.WebKey));
-            }
-            finally
-            {
-                File.WriteAllText(webConfig, original);
-                Thread.Sleep(3000);
-            }
+            });
         }
 
         [Fact]

@@ -3,7 +3,7 @@ using System.Configuration;
 using System.IO;
 using System.Linq;
 using Microsoft.EnterpriseManagement.Mom.AlertUpdateConnector;
-using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace AlertUpdate.Tests
@@ -23,10 +23,15 @@ namespace AlertUpdate.Tests
             return Convert.ToString(Scalar("SELECT " + column + " FROM AlertView WHERE ResolutionState <> 255 AND AlertStringName = '" + name + "'"));
         }
 
-        private static int IncidentCount()
+        private static JArray Incidents()
         {
             string file = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../.run/servicenow/incidents.json"));
-            return File.Exists(file) ? JsonConvert.DeserializeObject<object[]>(File.ReadAllText(file)).Length : 0;
+            return File.Exists(file) ? JArray.Parse(File.ReadAllText(file)) : new JArray();
+        }
+
+        private static int IncidentCount()
+        {
+            return Incidents().Count;
         }
 
         /// <summary>A rule file with one source whose overrides apply to one group.</summary>
@@ -38,15 +43,12 @@ namespace AlertUpdate.Tests
             File.SetLastWriteTime("ConnectorConfig.json", written);
         }
 
-        /// <summary>Runs one poll's processing in an application domain whose settings have the given ServiceNow account.</summary>
-        private static void ProcessNewAlertsAs(string user, string password)
+        /// <summary>Runs one poll's processing in an application domain with the given settings file's text.</summary>
+        private static void ProcessNewAlertsWith(string config)
         {
-            string config = File.ReadAllText(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile)
-                .Replace("tH95srmEiaXSnJ5obgTSWA==", Models.Quarovel.TurtleIn(user, "TURTLE_KEY_PLACEHOLDER"))
-                .Replace("h34LhAYUthbEtegr3rO7AA==", Models.Quarovel.TurtleIn(password, "TURTLE_KEY_PLACEHOLDER"));
-            File.WriteAllText("other-account.config", config);
-            var setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = Path.GetFullPath("other-account.config") };
-            AppDomain domain = AppDomain.CreateDomain("other-account", null, setup);
+            File.WriteAllText("poll.config", config);
+            var setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = Path.GetFullPath("poll.config") };
+            AppDomain domain = AppDomain.CreateDomain("poll", null, setup);
             try
             {
                 domain.DoCallBack(() => new ConnectorService().ProcessNewAlerts());
@@ -135,11 +137,34 @@ namespace AlertUpdate.Tests
             Common.CreateConnector();
             WriteRules(Id("RuleView", "Microsoft.Windows.Server.LogicalDisk.FreeSpace.Alert"), "", DateTime.Now.AddMinutes(-5));
             int before = IncidentCount();
-            ProcessNewAlertsAs("readonly", "Read0nly-Pass!");
+            ProcessNewAlertsWith(File.ReadAllText(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile)
+                .Replace("tH95srmEiaXSnJ5obgTSWA==", Models.Quarovel.TurtleIn("readonly", "TURTLE_KEY_PLACEHOLDER"))
+                .Replace("h34LhAYUthbEtegr3rO7AA==", Models.Quarovel.TurtleIn("Read0nly-Pass!", "TURTLE_KEY_PLACEHOLDER")));
             Assert.Equal(before, IncidentCount());
             Assert.Equal("", Alert("TicketId", "Logical Disk Free Space Low"));
             string log = string.Join("\n", Directory.GetFiles(Environment.GetEnvironmentVariable("MONO_EVENTLOG_TYPE").Substring(6), "*.log", SearchOption.AllDirectories).Select(File.ReadAllText));
             Assert.Contains("Error processing alert " + Alert("Id", "Logical Disk Free Space Low") + ": Error Msg: ServiceNow User doesn't have enough permissions", log);
+        }
+
+        [Fact]
+        public void InOAuthModeAPollCreatesTheIncidentWithTheBearerTokenFromTheRefreshToken()
+        {
+            Common.CreateConnector();
+            WriteRules(Id("RuleView", "Microsoft.Windows.Server.LogicalDisk.FreeSpace.Alert"), "", DateTime.Now.AddMinutes(-5));
+            // A refresh token that the stand-in issued, as the web console's OAuth sign-in gets it.
+            string refresh = Models.ServiceNowFunctions.GetRefreshToken().refresh_token;
+            int before = IncidentCount();
+
+            // The connector's own settings, pointed at the test's database and rule file.
+            string connectorSettings = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../005_MicrosoftEnterpriseManagementMom/App.config"));
+            ProcessNewAlertsWith(connectorSettings.Replace("004_AlertUpdate/App_Data/", "")
+                .Replace("<add key=\"snowOauth\" value=\"false\" />", "<add key=\"snowOauth\" value=\"true\" />")
+                .Replace("fY38OTG7lVwDqh8l+vLQlJwJh4P00WRa", Models.Quarovel.TurtleIn(refresh, WebKey)));
+
+            var made = Incidents();
+            Assert.Equal(before + 1, made.Count);
+            Assert.Equal("scomconnector", (string)made.Last["opened_by"]);
+            Assert.Equal((string)made.Last["number"], Alert("TicketId", "Logical Disk Free Space Low"));
         }
 
         [Fact]

@@ -157,9 +157,7 @@ namespace AlertUpdate.Tests
 
             // The connector's own settings, pointed at the test's database and rule file.
             string connectorSettings = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../005_MicrosoftEnterpriseManagementMom/App.config"));
-            ProcessNewAlertsWith(connectorSettings.Replace("004_AlertUpdate/App_Data/", "")
-                .Replace("<add key=\"snowOauth\" value=\"false\" />", "<add key=\"snowOauth\" value=\"true\" />")
-                .Replace("fY38OTG7lVwDqh8l+vLQlJwJh4P00WRa", Models.Quarovel.TurtleIn(refresh, WebKey)));
+            ProcessNewAlertsWith(WithOAuth(connectorSettings.Replace("004_AlertUpdate/App_Data/", ""), Models.Quarovel.TurtleIn(refresh, WebKey)));
 
             var made = Incidents();
             Assert.Equal(before + 1, made.Count);

@@ -34,9 +34,6 @@ namespace AlertUpdate.Tests
             return response.Content.ReadAsStringAsync().Result;
         }
 
-        private static readonly System.Text.RegularExpressions.Regex RefreshToken =
-            new System.Text.RegularExpressions.Regex("key=\"oRefresh\" value=\"([^\"]*)\"");
-
         /// <summary>Runs a test that changes the console's Web.config, then puts the file back and lets the console restart.</summary>
         private static void WithWebConfigRestored(Action<string> test)
         {
@@ -126,14 +123,13 @@ namespace AlertUpdate.Tests
             WithWebConfigRestored(webConfig =>
             {
                 string original = File.ReadAllText(webConfig);
-                File.WriteAllText(webConfig, original.Replace("key=\"snowOauth\" value=\"false\"", "key=\"snowOauth\" value=\"true\"")
-                    .Replace("key=\"oRefresh\" value=\"" + RefreshToken.Match(original).Groups[1].Value + "\"", "key=\"oRefresh\" value=\"" + stale + "\""));
+                File.WriteAllText(webConfig, Fixture.WithOAuth(original, stale));
                 string saved = stale;
                 for (int i = 0; i < 30 && saved == stale; i++)
                 {
                     Thread.Sleep(1000);
                     string html = new HttpClient().GetStringAsync("http://127.0.0.1:8080/Home/GetSnowFieldSet?initial=true").Result;
-                    saved = RefreshToken.Match(File.ReadAllText(webConfig)).Groups[1].Value;
+                    saved = Fixture.RefreshToken.Match(File.ReadAllText(webConfig)).Groups[1].Value;
                     if (saved != stale)
                     {
                         Assert.Contains("Assignment group", html);

@@ -35,6 +35,16 @@ namespace AlertUpdate.Tests
 
         public const string WebKey = "ENCRYPTION_KEY_PLACEHOLDER";
 
+        public static readonly System.Text.RegularExpressions.Regex RefreshToken =
+            new System.Text.RegularExpressions.Regex("key=\"oRefresh\" value=\"([^\"]*)\"");
+
+        /// <summary>A settings file's text with snowOauth on and oRefresh set to the given (encrypted) value.</summary>
+        public static string WithOAuth(string settings, string encryptedRefreshToken)
+        {
+            return RefreshToken.Replace(settings.Replace("key=\"snowOauth\" value=\"false\"", "key=\"snowOauth\" value=\"true\""),
+                "key=\"oRefresh\" value=\"" + encryptedRefreshToken + "\"");
+        }
+
         public static void UseServiceNowAccount(string user, string password)
         {
             SiteGlobal.snowUsr = Models.Quarovel.TurtleIn(user, WebKey);

@@ -1,5 +1,6 @@
 using System;
 using System.Configuration;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using Microsoft.EnterpriseManagement.Mom.AlertUpdateConnector;
@@ -39,7 +40,8 @@ namespace AlertUpdate.Tests
         {
             File.WriteAllText("ConnectorConfig.json", "{\"ConnectorConfig\":{\"GlobalResolutionState\":\"0\",\"AlertSources\":{\"AlertSource\":[{\"Id\":\"" + sourceId.ToUpperInvariant() +
                 "\",\"Type\":\"Rule\",\"PropertiesToModify\":{\"Property\":[{\"Name\":\"assignment_group\",\"NewValue\":\"Windows Team\",\"GroupIdFilter\":\"" + group +
-                "\"},{\"Name\":\"urgency\",\"NewValue\":\"1\",\"GroupIdFilter\":\"" + group + "\"}]}}]}}}");
+                "\"},{\"Name\":\"urgency\",\"NewValue\":\"1\",\"GroupIdFilter\":\"" + group +
+                "\"},{\"Name\":\"cmdb_ci\",\"NewValue\":\"Web Farm\",\"GroupIdFilter\":\"" + group + "\"}]}}]}}}");
             File.SetLastWriteTime("ConnectorConfig.json", written);
         }
 
@@ -92,6 +94,7 @@ namespace AlertUpdate.Tests
             Assert.StartsWith("INC", Alert("TicketId", "Logical Disk Free Space Low"));
             Assert.Equal("Windows Team", Alert("Owner", "Logical Disk Free Space Low"));
             Assert.Equal("10", Alert("ResolutionState", "Logical Disk Free Space Low"));
+            Assert.Equal("Web Farm", (string)Incidents().Last["cmdb_ci"]);
             Assert.Equal(4L, Scalar("SELECT COUNT(*) FROM ConnectorAlertAck"));
         }
 
@@ -129,6 +132,7 @@ namespace AlertUpdate.Tests
             Scalar("UPDATE AlertView SET Id = 'aaaaaaaa-0000-0000-0000-000000000001' WHERE AlertStringName = 'Logical Disk Free Space Low' AND ResolutionState = 0");
             service.ProcessNewAlerts();
             Assert.StartsWith("INC", Alert("TicketId", "Logical Disk Free Space Low"));
+            Assert.Equal("Web Farm", (string)Incidents().Last["cmdb_ci"]);
         }
 
         [Fact]
@@ -166,13 +170,36 @@ namespace AlertUpdate.Tests
         }
 
         [Fact]
+        public void BothProgramsLogToOperationsManagerOnceTheirSourceWasFoundInAnotherLog()
+        {
+            string folder = Environment.GetEnvironmentVariable("MONO_EVENTLOG_TYPE").Substring(6), run = Guid.NewGuid().ToString();
+            foreach (string source in new[] { "SCOM To ServiceNow Connector", "SCOM To ServieNow Connector" })
+            {
+                if (EventLog.SourceExists(source))
+                {
+                    EventLog.DeleteEventSource(source);
+                }
+                EventLog.CreateEventSource(source, "Other");
+            }
+
+            Models.Common.LogEvent("console message 1 " + run, EventLogEntryType.Information, 1);
+            Models.Common.LogEvent("console message 2 " + run, EventLogEntryType.Information, 1);
+            Common.LogEvent("connector message 1 " + run, EventLogEntryType.Information, 1);
+            Common.LogEvent("connector message 2 " + run, EventLogEntryType.Information, 1);
+
+            string log = string.Join("\n", Directory.GetFiles(Path.Combine(folder, "Operations Manager"), "*.log").Select(File.ReadAllText));
+            Assert.Contains("console message 2 " + run, log);
+            Assert.Contains("connector message 2 " + run, log);
+        }
+
+        [Fact]
         public void StorageFindsSourcesByGuidAndReadsTheStates()
         {
             string disk = Id("RuleView", "Microsoft.Windows.Server.LogicalDisk.FreeSpace.Alert");
             WriteRules(disk, "", DateTime.Now);
             var storage = new ConnectorConfigurationStorage("ConnectorConfig.json");
             Assert.True(storage.IsAlertSourcePresent(new Guid(disk)));
-            Assert.Equal(2, storage.GetSourcesJson(new Guid(disk)).PropertiesToModify.Property.Count);
+            Assert.Equal(3, storage.GetSourcesJson(new Guid(disk)).PropertiesToModify.Property.Count);
             Assert.False(storage.IsAlertSourcePresent(Guid.NewGuid()));
             Assert.Null(storage.GetSourcesJson(Guid.NewGuid()));
             Assert.Equal(0, storage.GetGlobalResolutionState());

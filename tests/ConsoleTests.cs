@@ -140,6 +140,36 @@ namespace AlertUpdate.Tests
         }
 
         [Fact]
+        public void CreateActionsTakeOnlyAPostWithTheAntiForgeryToken()
+        {
+            string rules = Path.Combine(Root, "004_AlertUpdate/App_Data/ConnectorConfig.json");
+            string original = File.ReadAllText(rules);
+            string incidents = Path.Combine(Root, ".run/servicenow/incidents.json");
+            string made = File.Exists(incidents) ? File.ReadAllText(incidents) : "";
+            try
+            {
+                var query = "?items=%7B%22urgency%22%3A%222%22%7D&rulemon=%5B%22";
+                foreach (string create in new[] { "Home/ActionCreateBasic" + query + "d4465b70-85e0-5e1c-92c2-ef64dfc11251%22%5D",
+                    "Home/ActionCreateIncident" + query + "b097408f-ba51-5929-9748-8b96a8b9cb16%22%5D" })
+                {
+                    Assert.Equal(HttpStatusCode.NotFound, client.GetAsync(create).Result.StatusCode);
+                    Assert.NotEqual(HttpStatusCode.OK, client.PostAsync(create, new StringContent("")).Result.StatusCode);
+                }
+                Assert.Equal(original, File.ReadAllText(rules));
+                Assert.Equal(made, File.Exists(incidents) ? File.ReadAllText(incidents) : "");
+
+                string token = System.Text.RegularExpressions.Regex.Match(Get("Settings"), "name=\"__RequestVerificationToken\" type=\"hidden\" value=\"([^\"]+)\"").Groups[1].Value;
+                Assert.Contains("ServiceNow Workflow has been created successfully", Post("Home/ActionCreateBasic", "__RequestVerificationToken", token,
+                    "items", "{\"urgency\":\"2\"}", "rulemon", "[\"d4465b70-85e0-5e1c-92c2-ef64dfc11251\"]"));
+                Assert.Contains("d4465b70-85e0-5e1c-92c2-ef64dfc11251", File.ReadAllText(rules));
+            }
+            finally
+            {
+                File.WriteAllText(rules, original);
+            }
+        }
+
+        [Fact]
         public void ActivatingAnEmptyOrMalformedKeyAnswersAMessageAndUnlocksNothing()
         {
             Assert.Contains("The license key is not valid", Post("Settings/SetKey", "LicenseKey", ""));

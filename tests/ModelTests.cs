@@ -49,6 +49,9 @@ namespace AlertUpdate.Tests
         [Fact]
         public void WorkflowsFollowTheExcludedPacksAndTheThreeSwitches()
         {
+            // A rule or monitor without a language code of its own stays listed.
+            Scalar("UPDATE RuleView SET LanguageCode = NULL WHERE Name = 'Microsoft.Windows.Server.LogicalDisk.FreeSpace.Alert'");
+            Scalar("UPDATE MonitorView SET LanguageCode = NULL WHERE Name = 'Microsoft.Windows.Computer.Heartbeat'");
             Assert.Equal(9, Workflow.GetWorkflowsSQL().Count);
 
             SiteGlobal.ExcludedMpIDs = "Contoso.Custom, Microsoft.SQLServer.Library";

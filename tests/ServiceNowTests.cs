@@ -64,6 +64,11 @@ namespace AlertUpdate.Tests
             Assert.Equal((string)made[0]["number"], Scalar("SELECT TicketId FROM AlertView WHERE Id = '" + disk + "'"));
             Assert.Equal("Windows Team", Scalar("SELECT Owner FROM AlertView WHERE Id = '" + heartbeat + "'"));
             Assert.Equal(10L, Scalar("SELECT ResolutionState FROM AlertView WHERE Id = '" + heartbeat + "'"));
+
+            // A caller or configuration item that the user sets replaces the alert's own.
+            Home().ActionCreateIncident("{\"caller_id\":\"sql.team\",\"cmdb_ci\":\"SQL Cluster\"}", JsonConvert.SerializeObject(new[] { OpenAlert("SQL Server Service State") }));
+            Assert.Equal("sql.team", (string)Incidents().Last()["caller_id"]);
+            Assert.Equal("SQL Cluster", (string)Incidents().Last()["cmdb_ci"]);
         }
 
         [Fact]

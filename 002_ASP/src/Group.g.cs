@@ -101,7 +101,7 @@ WriteAttribute("href", Tuple.Create(" href=\"", 260), Tuple.Create("\"", 300)
 , 267), false)
 );
 
-WriteLiteral(">Sending an Individual Alert to ServiceNow</a></li>\r\n            <li><a");
+WriteLiteral(">Sending an Individual Alert to ServiceNow</a></li>\r\n            <li class=\"active\"><a");
 
 WriteAttribute("href", Tuple.Create(" href=\"", 372), Tuple.Create("\"", 407)
             
@@ -113,7 +113,7 @@ WriteAttribute("href", Tuple.Create(" href=\"", 372), Tuple.Create("\"", 407)
 , 379), false)
 );
 
-WriteLiteral(">Sending New SCOM Alerts to ServiceNow based on a SCOM Group</a></liclass=\"active\">\r\n            <li><a");
+WriteLiteral(">Sending New SCOM Alerts to ServiceNow based on a SCOM Group</a></li>\r\n            <li><a");
 
 WriteAttribute("href", Tuple.Create(" href=\"", 511), Tuple.Create("\"", 554)
             

@@ -67,9 +67,7 @@ namespace Microsoft.EnterpriseManagement.Mom.AlertUpdateConnector
 
                 // ServiceNow requirements for all API calls
                 snowAlerts.Add(new SnowAlert { snowKey = "short_description", snowValue = alert.MonitoringObjectPath + " : " + alert.Name });
-                // The four default fields are added first so a matching override can replace them;
-                // cmdb_ci is never removed, so an override for it adds a second entry with the
-                // same key.
+                // The four default fields are added first so a matching override can replace them.
                 snowAlerts.Add(new SnowAlert { snowKey = "description", snowValue = description });
                 snowAlerts.Add(new SnowAlert { snowKey = "caller_id", snowValue = s_user });
                 snowAlerts.Add(new SnowAlert { snowKey = "cmdb_ci", snowValue = alert.MonitoringObjectPath });
@@ -109,6 +107,12 @@ namespace Microsoft.EnterpriseManagement.Mom.AlertUpdateConnector
                             if (descr != null)
                                 snowAlerts.Remove(descr);
                         }
+                        if (prop.Name == "cmdb_ci")
+                        {
+                            var ci = snowAlerts.Find(i => i.snowKey == "cmdb_ci");
+                            if (ci != null)
+                                snowAlerts.Remove(ci);
+                        }
                         // Kept apart so it can become the alert owner once the ticket has been
                         // created.
                         if (prop.Name == "assignment_group")
@@ -140,6 +144,12 @@ namespace Microsoft.EnterpriseManagement.Mom.AlertUpdateConnector
                                 if (descr != null)
                                     snowAlerts.Remove(descr);
                             }
+                            if (prop.Name == "cmdb_ci")
+                            {
+                                var ci = snowAlerts.Find(i => i.snowKey == "cmdb_ci");
+                                if (ci != null)
+                                    snowAlerts.Remove(ci);
+                            }
                             if (prop.Name == "assignment_group")
                                 assGrp = prop.NewValue;
                             snowAlerts.Add(new SnowAlert { snowKey = prop.Name, snowValue = prop.NewValue });
@@ -156,8 +166,8 @@ namespace Microsoft.EnterpriseManagement.Mom.AlertUpdateConnector
                 foreach (var alertItem in snowAlerts)
                 {
                     // Each pair is prepended, so the JSON lists fields in reverse order. Keys and
-                    // values are JSON-escaped, but duplicate keys are kept, e.g. two cmdb_ci
-                    // entries.
+                    // values are JSON-escaped, and duplicate keys are kept, e.g. one field set
+                    // twice by overrides of the same group.
                     jsonParam = JsonConvert.SerializeObject(alertItem.snowKey) + ":" + JsonConvert.SerializeObject(alertItem.snowValue) + "," + jsonParam;
                 }
                 // Removes the trailing comma left by the first pair, which ends up last; for pairs
@@ -202,9 +212,9 @@ namespace Microsoft.EnterpriseManagement.Mom.AlertUpdateConnector
                 }
                 if (response.StatusCode == HttpStatusCode.Unauthorized)
                 {
-                    // Unauthorized is only logged; processing goes on and parses whatever body
-                    // came back.
+                    // Unauthorized is logged and stops the alert, as Forbidden does.
                     Common.LogEvent("HttpStatusCode.Unauthorized" + " HttpStatusCode.Unauthorized", EventLogEntryType.Warning, 11);
+                    throw new Exception("Error Msg: ServiceNow refused the credentials");
                 }
                 if (response.StatusCode == HttpStatusCode.Forbidden)
                 {
@@ -218,9 +228,8 @@ namespace Microsoft.EnterpriseManagement.Mom.AlertUpdateConnector
 
                 // Set resolution State and owner
                 string gResolutionState = ConfigurationManager.AppSettings["sResolutionState"];
-                // An empty setting leaves the resolution state as it is; a missing key gives null,
-                // which is not equal to the empty string.
-                if (gResolutionState != "")
+                // An empty or missing setting leaves the resolution state as it is.
+                if (!string.IsNullOrEmpty(gResolutionState))
                     alert.ResolutionState = byte.Parse(gResolutionState, CultureInfo.InvariantCulture);
                 if (assGrp != "")
                     alert.Owner = assGrp;

@@ -113,8 +113,8 @@ namespace Microsoft.EnterpriseManagement.Mom.AlertUpdateConnector
 
         /// <summary>
         /// Writes to the Application log. An ArgumentException, such as a source registered to
-        /// another log, recreates the source under Operations Manager; that message is lost, and
-        /// the source name must stay the same in every call.
+        /// another log, recreates the source under Operations Manager, where later messages are
+        /// written; that message is lost, and the source name must stay the same in every call.
         /// </summary>
         internal static void LogEvent(string msg, EventLogEntryType eventType, int evtId)
         {
@@ -137,6 +137,7 @@ namespace Microsoft.EnterpriseManagement.Mom.AlertUpdateConnector
                 {
                     EventLog.CreateEventSource("SCOM To ServieNow Connector", "Operations Manager");
                 }
+                logger = new EventLog("Operations Manager", ".", "SCOM To ServieNow Connector");
                 Console.WriteLine("Event log is set to Operations Manager");
             }
             catch (Exception ex)

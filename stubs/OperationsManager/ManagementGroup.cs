@@ -21,7 +21,7 @@ namespace Microsoft.EnterpriseManagement
         public string ServerName { get; private set; }
     }
 
-    public class ManagementGroup
+    public class ManagementGroup : IDisposable
     {
         public ManagementGroup(string serverName)
         {
@@ -35,6 +35,11 @@ namespace Microsoft.EnterpriseManagement
         public static ManagementGroup Connect(ManagementGroupConnectionSettings settings)
         {
             return new ManagementGroup(settings.ServerName);
+        }
+
+        /// <summary>The stand-in keeps no connection open between calls, so there is nothing to close.</summary>
+        public void Dispose()
+        {
         }
 
         public OperationalDataManagement OperationalData { get; private set; }

@@ -416,7 +416,9 @@ WriteLiteral("\',\r\n                                            data: { \'id\':
 "mation: \" + errorThrown);\r\n                                                $(\"#CreateModal\").moda" +
 "l(\"toggle\");\r\n                                                $(\"#divloading\").hide();\r\n          " +
 "                                  }\r\n                                        });\r\n\r\n         " +
-"                           });\r\n\r\n\r\n                                }\r\n\r\n                      " +
+"                           });\r\n\r\n\r\n                                },\r\n                                error: function(XMLHttpRequest, textStatus, errorThrown) {\r\n" +
+"                                    alert(\"Error: Please Retry or check the Operations Manager event log on the server for additional information: \" + errorThrown);\r\n" +
+"                                    $(\"#divloading\").hide();\r\n                                }\r\n\r\n                      " +
 "      });\r\n\r\n\r\n                        }\r\n\r\n\r\n                    });\r\n        });\r\n\r\n\r\n   " +
 " </script>\r\n\r\n\r\n    <script>\r\n\r\n\r\n        $(document).on(\"change\",\r\n            \"#Name\",\r\n " +
 "           function() {\r\n\r\n                if ($(this).val() === \'ResolutionState\') {\r\n      " +
@@ -440,11 +442,11 @@ Write(Url.Action("ActionCreate", "Home"));
 
 #line default
 #line hidden
-// DoStuff reloads the settings list for a single id and always sends workflowType "Rule". Its New
-// button then requests PartialCreate with the id alone. Create, edit and delete all use it to
-// refresh after a successful save.
+// DoStuff reloads the settings list for the selected ids and sends their types, read from the
+// selected rows in the same order as the selection handler reads them. Its New button passes both
+// on to PartialCreate. Create, edit and delete all use it to refresh after a successful save.
 WriteLiteral("\',\r\n                beforeSend: function() {\r\n                    $(\"#divloadingCre" +
-"ate\").show();\r\n                },\r\n                data: {\r\n                    \'id\': myCo" +
+"ate\").show();\r\n                },\r\n                data: {\r\n                    \'__RequestVerificationToken\': $(\'input[name=__RequestVerificationToken]\').val(),\r\n                    \'id\': myCo" +
 "olID,\r\n                    \'NameValue\': NameValue,\r\n                    \'GroupValue\': GroupV" +
 "alue,\r\n                    \'NewValue\': NewValue,\r\n                    \'workflowType\': workflo" +
 "wType\r\n                },\r\n\r\n                success: function(e) {\r\n                    $" +
@@ -454,7 +456,7 @@ WriteLiteral("\',\r\n                beforeSend: function() {\r\n               
 " check the Operations Manager event log on the server for additional information: \" + errorThr" +
 "own);\r\n                    $(\"#CreateModal\").modal(\"toggle\");\r\n                    $(\"#divload" +
 "ingCreate\").hide();\r\n                }\r\n            });\r\n        }\r\n\r\n\r\n        function DoStuff" +
-"(myCoolID) {\r\n\r\n            var workflowType = \"Rule\";\r\n\r\n            $.ajax({\r\n           " +
+"(myCoolID) {\r\n\r\n            var workflowType = $(\'#example\').DataTable().rows({ selected: true }).data().pluck(3).join(\',\');\r\n\r\n            $.ajax({\r\n           " +
 "     type: \"POST\",\r\n                url: \'");
             
             #line 480 "..\..\Views\Home\Advanced.cshtml"
@@ -479,7 +481,7 @@ Write(Url.Action("PartialCreate", "Home"));
 
 #line default
 #line hidden
-WriteLiteral("\',\r\n                            data: { \'id\': myCoolID },\r\n                         " +
+WriteLiteral("\',\r\n                            data: { \'id\': myCoolID, \'workflowType\': workflowType },\r\n                         " +
 "   cache: false,\r\n                            beforeSend: function() {\r\n                      " +
 "          $(\"#divloading\").show();\r\n                            },\r\n                         " +
 "   success: function(data) {\r\n                                $(\"#ReplaceWithCreate\").html(data);" +
@@ -506,7 +508,7 @@ Write(Url.Action("PartialDelete", "Home"));
 // The delete request identifies the setting by two values: the workflow id from the #globalID
 // element and the propNumber taken from the clicked button's data-assigned-id. On success the list
 // is reloaded from the server rather than the row being removed locally.
-WriteLiteral("\',\r\n                data: {\r\n                    \'id\': globalID,\r\n              " +
+WriteLiteral("\',\r\n                data: {\r\n                    \'__RequestVerificationToken\': $(\'input[name=__RequestVerificationToken]\').val(),\r\n                    \'id\': globalID,\r\n              " +
 "      \'propNumber\': id\r\n                },\r\n                beforeSend: function() {\r\n        " +
 "            $(\"#divloading\").show();\r\n                },\r\n                success: function(e" +
 ") {\r\n                    DoStuff(globalID);\r\n                    $(\"#divloading\").hide();\r\n    " +
@@ -552,7 +554,7 @@ Write(Url.Action("PartialEdit", "Home"));
 // editNew reads all its values from the edit partial, including its hidden propNumber. It toggles
 // the modal closed and reloads through DoStuff on success. It also toggles the modal on error, so
 // the form closes either way.
-WriteLiteral("\',\r\n                data: {\r\n                    \'id\': myCoolID,\r\n               " +
+WriteLiteral("\',\r\n                data: {\r\n                    \'__RequestVerificationToken\': $(\'input[name=__RequestVerificationToken]\').val(),\r\n                    \'id\': myCoolID,\r\n               " +
 "     \'NameValue\': NameValue,\r\n                    \'GroupValue\': GroupValue,\r\n                " +
 "    \'NewValue\': NewValue,\r\n                    \'workflowType\': workflowType,\r\n                " +
 "    \'propNumber\': propNumber\r\n                },\r\n                beforeSend: function() {\r" +

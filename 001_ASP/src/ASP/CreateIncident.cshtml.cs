@@ -60,7 +60,7 @@ WriteLiteral("></div>\r\n\r\n");
             
             #line 16 "..\..\Views\Home\CreateIncident.cshtml"
            // The anti-forgery token is written inside the form so that it is sent when the form is
-           // submitted. CreateBtn sends its own GET request and does not include it.
+           // submitted. CreateBtn sends its own POST request with the same token.
            Write(Html.AntiForgeryToken());
 
             
@@ -209,12 +209,8 @@ WriteLiteral(" class=\"col-xs-8\"");
 
 WriteLiteral(">\r\n                <div");
 
-// The Create result is written into this element, which also replaces divloading. After the first
-// create, divloading is no longer in the page, so the loading indicator no longer shows.
-WriteLiteral(" id=\"formSection\"");
-
-WriteLiteral(">\r\n                    <div");
-
+// The Create result is written into formSection, which stands after divloading, so the loading
+// indicator still shows for every later create.
 WriteLiteral(" id=\"divloading\"");
 
 WriteLiteral(" style=\"display: none;\"");
@@ -244,7 +240,7 @@ WriteLiteral(" class=\"customfont Orangecl fnt20\"");
 WriteLiteral(" style=\"padding-left: 80px\"");
 
 WriteLiteral(">Creating Incident in ServiceNow</div>\r\n                        <div>\r\n" +
-"                        </div>\r\n                    </div>\r\n                </div>\r\n                <d" +
+"                        </div>\r\n                </div>\r\n                <div id=\"formSection\"></div>\r\n                <d" +
 "iv");
 
 WriteLiteral(" class=\"form-group pull-right\"");
@@ -328,8 +324,8 @@ WriteLiteral("\',\r\n                 data: { \'initial\': true },\r\n          
             #line hidden
 // CreateBtn builds an object that maps each selected field to its value, using index i. Two rows
 // with the same field keep only the later value. For example, fields [Urgency, Impact] with values
-// [1, 2] give {"Urgency":"1","Impact":"2"}. The incident is sent as query string data in a GET
-// request.
+// [1, 2] give {"Urgency":"1","Impact":"2"}. The incident is sent as form data in a POST request,
+// with the anti-forgery token that the form holds.
 WriteLiteral("\',\r\n                data: { \'initial\': false },\r\n                cache: false,\r\n  " +
 "              success: function (data) {\r\n                    $(\".after-add-more\").last(" +
 ").before(data);\r\n                }\r\n        });\r\n    }\r\n\r\n\r\n    function CreateBtn() {\r\n  " +
@@ -341,7 +337,7 @@ WriteLiteral("\',\r\n                data: { \'initial\': false },\r\n          
 "(var i = 0; i < selectArr.length; i++) {\r\n            obj[selectArr[i]] = valueArr[i];\r\n        " +
 "}\r\n\r\n        var asJSON = JSON.stringify(obj);\r\n        var coo = JSON.stringify(monrulevalue);" +
 "\r\n\r\n        //alert(asJSON);\r\n\r\n        $(\'#divloading\').show();\r\n        $.ajax({\r\n        " +
-"    type: \"GET\",\r\n            url: \'");
+"    type: \"POST\",\r\n            url: \'");
 
             
             #line 214 "..\..\Views\Home\CreateIncident.cshtml"
@@ -352,7 +348,7 @@ Write(Url.Action("ActionCreateIncident", "Home"));
             #line hidden
 // Chosen is reapplied after every Ajax call, so dropdowns added later get the same styling. This
 // handler must stay global because field rows arrive through Ajax.
-WriteLiteral("\',\r\n            data: { \'items\': asJSON, \'rulemon\': coo },\r\n            success: f" +
+WriteLiteral("\',\r\n            data: { \'items\': asJSON, \'rulemon\': coo, \'__RequestVerificationToken\': $(\'input[name=__RequestVerificationToken]\').val() },\r\n            success: f" +
 "unction (data) { $(\'#formSection\').html(data); },\r\n            complete: function(){\r\n          " +
 "      $(\'#divloading\').hide();\r\n            }\r\n        });\r\n    }\r\n\r\n</script>\r\n\r\n    <script" +
 ">\r\n        $(document).ajaxComplete(function () {\r\n            $(\'.chosen-select\').chosen(" +

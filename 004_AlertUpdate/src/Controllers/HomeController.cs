@@ -50,6 +50,8 @@ namespace AlertUpdate.Controllers
         }
 
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult ActionCreateIncident(string items, string rulemon)
         {
             ProcessResult pr = new ProcessResult();
@@ -101,6 +103,24 @@ namespace AlertUpdate.Controllers
                         if (item.Key == "description")
                         {
                             SnowAlert objField = field_value.Find(i => i.snowKey == "description");
+                            if (objField != null)
+                            {
+                                field_value.Remove(objField);
+                            }
+                        }
+
+                        if (item.Key == "caller_id")
+                        {
+                            SnowAlert objField = field_value.Find(i => i.snowKey == "caller_id");
+                            if (objField != null)
+                            {
+                                field_value.Remove(objField);
+                            }
+                        }
+
+                        if (item.Key == "cmdb_ci")
+                        {
+                            SnowAlert objField = field_value.Find(i => i.snowKey == "cmdb_ci");
                             if (objField != null)
                             {
                                 field_value.Remove(objField);
@@ -302,6 +322,7 @@ namespace AlertUpdate.Controllers
         }
 
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult PartialDelete(string id, string propNumber)
         {
             try
@@ -385,6 +406,7 @@ namespace AlertUpdate.Controllers
         }
 
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult ActionCreate(string id, string NameValue, string GroupValue, string NewValue, string workflowType)
         {
             try
@@ -428,6 +450,8 @@ namespace AlertUpdate.Controllers
             return RedirectToAction("Index", "Home");
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult ActionCreateBasic(string items, string rulemon, string group)
         {
             ProcessResult pr = new ProcessResult();
@@ -598,7 +622,7 @@ namespace AlertUpdate.Controllers
 
                 foreach (SelectListItem objState in myResolution.Values)
                 {
-                    if (objState.Value == objEdit.EditPropName)
+                    if (objState.Value == objEdit.EditNewValue)
                     {
                         objState.Selected = true;
                     }
@@ -616,6 +640,7 @@ namespace AlertUpdate.Controllers
         }
 
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult PartialEdit(string id, string NameValue, string GroupValue, string NewValue, string workflowType, string propNumber)
         {
             try

@@ -28,6 +28,8 @@ namespace AlertUpdate.Models
                 {
                     System.Diagnostics.EventLog.CreateEventSource("SCOM To ServiceNow Connector", "Operations Manager");
                 }
+                // The source now belongs to the Operations Manager log, so later calls write there.
+                logger = new System.Diagnostics.EventLog("Operations Manager", ".", "SCOM To ServiceNow Connector");
                 Console.WriteLine( "Event log is set to Operations Manager");
             }
         }

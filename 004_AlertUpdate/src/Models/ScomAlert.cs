@@ -30,27 +30,28 @@ namespace AlertUpdate.Models
 
             try
             {
-                ManagementGroup mg = ManagementGroup.Connect(new ManagementGroupConnectionSettings(SiteGlobal.MSServer));
-
-                url = mg.GetAdministration().Settings.GetDefaultValue(WebAddresses.WebConsole);
-
-                // With no web console address set, the value returned is null or empty, without
-                // the "Alert Link: " prefix.
-                if (url != null && url.Length > 0)
+                using (ManagementGroup mg = ManagementGroup.Connect(new ManagementGroupConnectionSettings(SiteGlobal.MSServer)))
                 {
-                    // Consoles from major version 10 on use the route-style drilldown path; older
-                    // ones use the DisplayMode=Pivot query string.
-                    if(mg.Version.Major < 10)
+                    url = mg.GetAdministration().Settings.GetDefaultValue(WebAddresses.WebConsole);
+
+                    // With no web console address set, the value returned is null or empty, without
+                    // the "Alert Link: " prefix.
+                    if (url != null && url.Length > 0)
                     {
-                        url = url + "?DisplayMode=Pivot&AlertID=" + alert.Id.ToString();
-                        url = @"Alert Link: " + url;
-                    }
-                    else
-                    {
-                        url = url + "/#/monitoring/drilldown/alert/" + alert.Id.ToString();
-                        url = @"Alert Link: " + url;
-                    }
+                        // Consoles from major version 10 on use the route-style drilldown path; older
+                        // ones use the DisplayMode=Pivot query string.
+                        if(mg.Version.Major < 10)
+                        {
+                            url = url + "?DisplayMode=Pivot&AlertID=" + alert.Id.ToString();
+                            url = @"Alert Link: " + url;
+                        }
+                        else
+                        {
+                            url = url + "/#/monitoring/drilldown/alert/" + alert.Id.ToString();
+                            url = @"Alert Link: " + url;
+                        }
             
+                    }
                 }
             }
             catch (Exception ex)

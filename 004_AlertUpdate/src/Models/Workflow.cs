@@ -121,7 +121,7 @@ JOIN ManagementPackView mpv ON mpv.Id = rv.ManagementPackId
 JOIN ManagedTypeView mtv ON mtv.Id = rv.TargetMonitoringClassId
 WHERE (mpv.LanguageCode = 'ENU' OR mpv.LanguageCode IS NULL)
 AND (mtv.LanguageCode = 'ENU' OR mtv.LanguageCode IS NULL)
-AND (rv.LanguageCode = 'ENU' OR mtv.LanguageCode IS NULL)
+AND (rv.LanguageCode = 'ENU' OR rv.LanguageCode IS NULL)
 " + addWhere2 + addWhere3 + addWhereUm + addWhere + @"
 UNION
 SELECT mv.Id AS 'Id',
@@ -144,7 +144,7 @@ JOIN ManagementPackView mpv ON mpv.Id = mv.ManagementPackId
 JOIN ManagedTypeView mtv ON mtv.Id = mv.TargetMonitoringClassId
 WHERE (mpv.LanguageCode = 'ENU' OR mpv.LanguageCode IS NULL)
 AND (mtv.LanguageCode = 'ENU' OR mtv.LanguageCode IS NULL)
-AND (mv.LanguageCode = 'ENU' OR mtv.LanguageCode IS NULL)
+AND (mv.LanguageCode = 'ENU' OR mv.LanguageCode IS NULL)
 " + addWhereUM2 + addWhere;
 
 

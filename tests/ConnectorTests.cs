@@ -160,8 +160,8 @@ namespace AlertUpdate.Tests
             int before = IncidentCount();
 
             // The connector's own settings, pointed at the test's database and rule file.
-            string connectorSettings = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../005_MicrosoftEnterpriseManagementMom/App.config"));
-            ProcessNewAlertsWith(WithOAuth(connectorSettings.Replace("004_AlertUpdate/App_Data/", ""), Models.Quarovel.TurtleIn(refresh, WebKey)));
+            string connectorSettings = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../ScomToServiceNowConnector/App.config"));
+            ProcessNewAlertsWith(WithOAuth(connectorSettings.Replace("AlertUpdate/App_Data/", ""), Models.Quarovel.TurtleIn(refresh, WebKey)));
 
             var made = Incidents();
             Assert.Equal(before + 1, made.Count);

@@ -37,7 +37,7 @@ namespace AlertUpdate.Tests
         /// <summary>Runs a test that changes the console's Web.config, then puts the file back and lets the console restart.</summary>
         private static void WithWebConfigRestored(Action<string> test)
         {
-            string webConfig = Path.Combine(Root, "004_AlertUpdate/Web.config");
+            string webConfig = Path.Combine(Root, "AlertUpdate/Web.config");
             string original = File.ReadAllText(webConfig);
             try
             {
@@ -142,7 +142,7 @@ namespace AlertUpdate.Tests
         [Fact]
         public void CreateActionsTakeOnlyAPostWithTheAntiForgeryToken()
         {
-            string rules = Path.Combine(Root, "004_AlertUpdate/App_Data/ConnectorConfig.json");
+            string rules = Path.Combine(Root, "AlertUpdate/App_Data/ConnectorConfig.json");
             string original = File.ReadAllText(rules);
             string incidents = Path.Combine(Root, ".run/servicenow/incidents.json");
             string made = File.Exists(incidents) ? File.ReadAllText(incidents) : "";

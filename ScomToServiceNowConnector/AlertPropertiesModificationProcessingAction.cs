@@ -72,11 +72,11 @@ namespace Microsoft.EnterpriseManagement.Mom.AlertUpdateConnector
                 snowAlerts.Add(new SnowAlert { snowKey = "caller_id", snowValue = s_user });
                 snowAlerts.Add(new SnowAlert { snowKey = "cmdb_ci", snowValue = alert.MonitoringObjectPath });
 
-            // assGrp, groupId and grp track the first group that matched; groupId stays empty
-            // until one does.
-            string assGrp = "";
+            // assignmentGroup, groupId and appliedOverrides track the first group that matched;
+            // groupId stays empty until one does.
+            string assignmentGroup = "";
             string groupId = "";
-            int grp = 0;
+            int appliedOverrides = 0;
 
             // Overrides are read in configuration order, and only the first group that matches
             // supplies them. Later overrides count only when their GroupIdFilter equals that
@@ -116,10 +116,10 @@ namespace Microsoft.EnterpriseManagement.Mom.AlertUpdateConnector
                         // Kept apart so it can become the alert owner once the ticket has been
                         // created.
                         if (prop.Name == "assignment_group")
-                            assGrp = prop.NewValue;
+                            assignmentGroup = prop.NewValue;
                         snowAlerts.Add(new SnowAlert { snowKey = prop.Name, snowValue = prop.NewValue });
                         // Counts applied overrides; zero means no request is made.
-                        grp = grp + 1;
+                        appliedOverrides = appliedOverrides + 1;
                         groupId = prop.GroupIdFilter;
                     }
                     else
@@ -151,16 +151,16 @@ namespace Microsoft.EnterpriseManagement.Mom.AlertUpdateConnector
                                     snowAlerts.Remove(ci);
                             }
                             if (prop.Name == "assignment_group")
-                                assGrp = prop.NewValue;
+                                assignmentGroup = prop.NewValue;
                             snowAlerts.Add(new SnowAlert { snowKey = prop.Name, snowValue = prop.NewValue });
-                            grp = grp + 1;
+                            appliedOverrides = appliedOverrides + 1;
                         }
                     }
                 }
             }
 
             // Only sent when an override applied; alerts with no matching group get no ticket.
-            if (grp > 0)
+            if (appliedOverrides > 0)
             {
                 string jsonParam = "";
                 foreach (var alertItem in snowAlerts)
@@ -231,8 +231,8 @@ namespace Microsoft.EnterpriseManagement.Mom.AlertUpdateConnector
                 // An empty or missing setting leaves the resolution state as it is.
                 if (!string.IsNullOrEmpty(gResolutionState))
                     alert.ResolutionState = byte.Parse(gResolutionState, CultureInfo.InvariantCulture);
-                if (assGrp != "")
-                    alert.Owner = assGrp;
+                if (assignmentGroup != "")
+                    alert.Owner = assignmentGroup;
 
                 // Ticket ID
                 alert.TicketId = json.result.number;
@@ -426,9 +426,9 @@ namespace Microsoft.EnterpriseManagement.Mom.AlertUpdateConnector
             try
             {
                 // GetRelatedPartialMonitoringObjects on a group actually returns all group members, not just direct children.
-                MonitoringObjectGenericCriteria critegia = new MonitoringObjectGenericCriteria(
+                MonitoringObjectGenericCriteria criteria = new MonitoringObjectGenericCriteria(
                     String.Format(CultureInfo.InvariantCulture, "Id = '{0}'", monitoringObjectId.ToString()));
-                isGroupMember = (group.GetRelatedPartialMonitoringObjects(critegia, TraversalDepth.OneLevel).Count !=
+                isGroupMember = (group.GetRelatedPartialMonitoringObjects(criteria, TraversalDepth.OneLevel).Count !=
                                  0);
             }
             catch (Exception ex)

@@ -15,18 +15,18 @@ namespace AlertUpdate.Tests
         }
 
         [Fact]
-        public void DoWorkAddsASourceThenMatchesOnGroupAndFieldAndEditsByIndex()
+        public void AddOrEditPropertyAddsASourceThenMatchesOnGroupAndFieldAndEditsByIndex()
         {
             RootObject root = FixedAlertSource.GetRootJson();
-            FixedAlertSource.DoWork(Change("urgency", "", "1"), root);
+            FixedAlertSource.AddOrEditProperty(Change("urgency", "", "1"), root);
             Assert.Equal("rule-1", root.ConnectorConfig.AlertSources.AlertSource.Single().Id);
 
-            FixedAlertSource.DoWork(Change("urgency", "", "2"), root);      // same group and field: updated
-            FixedAlertSource.DoWork(Change("urgency", "grp", "3"), root);   // other group: added
+            FixedAlertSource.AddOrEditProperty(Change("urgency", "", "2"), root);      // same group and field: updated
+            FixedAlertSource.AddOrEditProperty(Change("urgency", "grp", "3"), root);   // other group: added
             var props = root.ConnectorConfig.AlertSources.AlertSource.Single().PropertiesToModify.Property;
             Assert.Equal(new[] { "2", "3" }, props.Select(p => p.NewValue));
 
-            FixedAlertSource.DoWork(Change("impact", "grp", "4", "Edit", "0"), root);
+            FixedAlertSource.AddOrEditProperty(Change("impact", "grp", "4", "Edit", "0"), root);
             Assert.Equal("impact", props[0].Name);
             Assert.Equal("4", props[0].NewValue);
             Assert.Equal(2, props.Count);

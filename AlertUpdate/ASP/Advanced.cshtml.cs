@@ -402,7 +402,8 @@ Write(Url.Action("PartialCreate", "Home"));
 // dropdown version of the value field. Any other name asks for the plain version only when the
 // current field is not already an input, so a typed value is kept when switching between
 // non-resolution names. createNew reads the target id and type from elements that the create
-// partial renders. On success it reloads the list through DoStuff, so the new entry shows up.
+// partial renders. On success it reloads the list through reloadSelectedWorkflows, so the new
+// entry shows up.
 WriteLiteral("\',\r\n                                            data: { \'id\': x, \'workflowType\': y },\r" +
 "\n                                            cache: false,\r\n                                     " +
 "       beforeSend: function() {\r\n                                                $(\"#divloading\"" +
@@ -431,7 +432,7 @@ WriteLiteral("\',\r\n                                            data: { \'id\':
 "   } else {\r\n                        getEditResStates(\'No\');\r\n                    }\r\n        " +
 "        }\r\n            });\r\n\r\n\r\n        function createNew() {\r\n\r\n            var NameValue" +
 " = $(\"#Name\").val();\r\n            var GroupValue = $(\"#GroupIdFilter\").val();\r\n            va" +
-"r NewValue = $(\"#NewValue\").val();\r\n            var myCoolID = $(\"#myCoolID\").text();\r\n       " +
+"r NewValue = $(\"#NewValue\").val();\r\n            var selectedID = $(\"#selectedID\").text();\r\n       " +
 "     var workflowType = $(\"#workflowType\").text();\r\n\r\n            $.ajax({\r\n                typ" +
 "e: \"POST\",\r\n                url: \'");
             
@@ -442,21 +443,22 @@ Write(Url.Action("ActionCreate", "Home"));
 
 #line default
 #line hidden
-// DoStuff reloads the settings list for the selected ids and sends their types, read from the
-// selected rows in the same order as the selection handler reads them. Its New button passes both
-// on to PartialCreate. Create, edit and delete all use it to refresh after a successful save.
+// reloadSelectedWorkflows reloads the settings list for the selected ids and sends their types,
+// read from the selected rows in the same order as the selection handler reads them. Its New
+// button passes both on to PartialCreate. Create, edit and delete all use it to refresh after a
+// successful save.
 WriteLiteral("\',\r\n                beforeSend: function() {\r\n                    $(\"#divloadingCre" +
-"ate\").show();\r\n                },\r\n                data: {\r\n                    \'__RequestVerificationToken\': $(\'input[name=__RequestVerificationToken]\').val(),\r\n                    \'id\': myCo" +
-"olID,\r\n                    \'NameValue\': NameValue,\r\n                    \'GroupValue\': GroupV" +
+"ate\").show();\r\n                },\r\n                data: {\r\n                    \'__RequestVerificationToken\': $(\'input[name=__RequestVerificationToken]\').val(),\r\n                    \'id\': selectedID" +
+",\r\n                    \'NameValue\': NameValue,\r\n                    \'GroupValue\': GroupV" +
 "alue,\r\n                    \'NewValue\': NewValue,\r\n                    \'workflowType\': workflo" +
 "wType\r\n                },\r\n\r\n                success: function(e) {\r\n                    $" +
-"(\"#CreateModal\").modal(\"toggle\");\r\n                    DoStuff(myCoolID);\r\n                " +
+"(\"#CreateModal\").modal(\"toggle\");\r\n                    reloadSelectedWorkflows(selectedID);\r\n                " +
 "    $(\"#divloadingCreate\").hide();\r\n\r\n\r\n                },\r\n                error: functi" +
 "on(XMLHttpRequest, textStatus, errorThrown) {\r\n                    alert(\"Error: Please Retry or" +
 " check the Operations Manager event log on the server for additional information: \" + errorThr" +
 "own);\r\n                    $(\"#CreateModal\").modal(\"toggle\");\r\n                    $(\"#divload" +
-"ingCreate\").hide();\r\n                }\r\n            });\r\n        }\r\n\r\n\r\n        function DoStuff" +
-"(myCoolID) {\r\n\r\n            var workflowType = $(\'#example\').DataTable().rows({ selected: true }).data().pluck(3).join(\',\');\r\n\r\n            $.ajax({\r\n           " +
+"ingCreate\").hide();\r\n                }\r\n            });\r\n        }\r\n\r\n\r\n        function reloadSelectedWorkflows" +
+"(selectedID) {\r\n\r\n            var workflowType = $(\'#example\').DataTable().rows({ selected: true }).data().pluck(3).join(\',\');\r\n\r\n            $.ajax({\r\n           " +
 "     type: \"POST\",\r\n                url: \'");
             
             #line 480 "..\..\Views\Home\Advanced.cshtml"
@@ -466,7 +468,7 @@ Write(Url.Action("GetSelectedWorkflows", "Home"));
 
 #line default
 #line hidden
-WriteLiteral("\',\r\n                data: { \'id\': myCoolID, \'workflowType\': workflowType },\r\n          " +
+WriteLiteral("\',\r\n                data: { \'id\': selectedID, \'workflowType\': workflowType },\r\n          " +
 "      cache: false,\r\n                beforeSend: function() {\r\n                    $(\"#divl" +
 "oading\").show();\r\n                },\r\n                success: function(data) {\r\n            " +
 "        $(\"#ReplaceWithData\").html(data);\r\n\r\n                    $(\"#table_id\").DataTable({ sea" +
@@ -481,7 +483,7 @@ Write(Url.Action("PartialCreate", "Home"));
 
 #line default
 #line hidden
-WriteLiteral("\',\r\n                            data: { \'id\': myCoolID, \'workflowType\': workflowType },\r\n                         " +
+WriteLiteral("\',\r\n                            data: { \'id\': selectedID, \'workflowType\': workflowType },\r\n                         " +
 "   cache: false,\r\n                            beforeSend: function() {\r\n                      " +
 "          $(\"#divloading\").show();\r\n                            },\r\n                         " +
 "   success: function(data) {\r\n                                $(\"#ReplaceWithCreate\").html(data);" +
@@ -511,7 +513,7 @@ Write(Url.Action("PartialDelete", "Home"));
 WriteLiteral("\',\r\n                data: {\r\n                    \'__RequestVerificationToken\': $(\'input[name=__RequestVerificationToken]\').val(),\r\n                    \'id\': globalID,\r\n              " +
 "      \'propNumber\': id\r\n                },\r\n                beforeSend: function() {\r\n        " +
 "            $(\"#divloading\").show();\r\n                },\r\n                success: function(e" +
-") {\r\n                    DoStuff(globalID);\r\n                    $(\"#divloading\").hide();\r\n    " +
+") {\r\n                    reloadSelectedWorkflows(globalID);\r\n                    $(\"#divloading\").hide();\r\n    " +
 "            },\r\n                error: function(XMLHttpRequest, textStatus, errorThrown) {\r\n        " +
 "            alert(\"Error: Please Retry or check the Operations Manager event log on the server fo" +
 "r additional information: \" + errorThrown);\r\n                    $(\"#divloading\").hide();\r\n    " +
@@ -539,7 +541,7 @@ WriteLiteral("\',\r\n                data: { \'id\': globalID, \'propNumber\': i
 "          $(\"#EditModal\").modal(\"toggle\");\r\n                    $(\"#divloading\").hide();\r\n       " +
 "         }\r\n            });\r\n\r\n        }\r\n\r\n\r\n        function editNew() {\r\n\r\n            var" +
 " NameValue = $(\"#EditName\").val();\r\n            var GroupValue = $(\"#EditGroupIdFilter" +
-"\").val();\r\n            var NewValue = $(\"#EditNewValue\").val();\r\n            var myCoolID =" +
+"\").val();\r\n            var NewValue = $(\"#EditNewValue\").val();\r\n            var selectedID =" +
 " $(\"#globalID\").text();\r\n            var workflowType = $(\"#EditworkflowType\").text();\r\n      " +
 "      var propNumber = $(\"#EditpropNumber\").text();\r\n\r\n            $.ajax({\r\n                t" +
 "ype: \"post\",\r\n                url: \'");
@@ -552,15 +554,15 @@ Write(Url.Action("PartialEdit", "Home"));
 #line default
 #line hidden
 // editNew reads all its values from the edit partial, including its hidden propNumber. It toggles
-// the modal closed and reloads through DoStuff on success. It also toggles the modal on error, so
-// the form closes either way.
-WriteLiteral("\',\r\n                data: {\r\n                    \'__RequestVerificationToken\': $(\'input[name=__RequestVerificationToken]\').val(),\r\n                    \'id\': myCoolID,\r\n               " +
+// the modal closed and reloads through reloadSelectedWorkflows on success. It also toggles the
+// modal on error, so the form closes either way.
+WriteLiteral("\',\r\n                data: {\r\n                    \'__RequestVerificationToken\': $(\'input[name=__RequestVerificationToken]\').val(),\r\n                    \'id\': selectedID,\r\n               " +
 "     \'NameValue\': NameValue,\r\n                    \'GroupValue\': GroupValue,\r\n                " +
 "    \'NewValue\': NewValue,\r\n                    \'workflowType\': workflowType,\r\n                " +
 "    \'propNumber\': propNumber\r\n                },\r\n                beforeSend: function() {\r" +
 "\n                    $(\"#divloadingEdit\").show();\r\n                },\r\n                suc" +
 "cess: function(e) {\r\n                    $(\"#EditModal\").modal(\"toggle\");\r\n                 " +
-"   DoStuff(myCoolID);\r\n                    $(\"#divloadingEdit\").hide();\r\n                },\r\n" +
+"   reloadSelectedWorkflows(selectedID);\r\n                    $(\"#divloadingEdit\").hide();\r\n                },\r\n" +
 "                error: function(XMLHttpRequest, textStatus, errorThrown) {\r\n                  " +
 "  alert(\"Error: Please Retry or check the Operations Manager event log on the server for additi" +
 "onal information: \" + errorThrown);\r\n                    $(\"#EditModal\").modal(\"toggle\");\r\n     " +

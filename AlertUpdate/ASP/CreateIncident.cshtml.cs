@@ -19,7 +19,7 @@ namespace ASP {
     using System.Xml.XPath;
     
     /// <summary>
-    /// Page for creating an incident from selected alerts. The model supplies ObjectParmeter, which
+    /// Page for creating an incident from selected alerts. The model supplies ObjectParameter, which
     /// selects the alerts loaded into the page.
     /// </summary>
     public class _Page_Views_Home_CreateIncident_cshtml : System.Web.Mvc.WebViewPage<AlertUpdate.Models.MMObjects> {
@@ -292,9 +292,9 @@ WriteLiteral("\r\n\r\n<script>\r\n        $(document).ready(function() {\r\n    
 
             
             #line 142 "..\..\Views\Home\CreateIncident.cshtml"
- // ObjectParmeter is written straight into the URL. It decides which alerts the Alerts action
+ // ObjectParameter is written straight into the URL. It decides which alerts the Alerts action
  // returns.
- Write(Url.Action("Alerts", "Home", new { id = Model.ObjectParmeter }));
+ Write(Url.Action("Alerts", "Home", new { id = Model.ObjectParameter }));
 
             
             #line default

@@ -24,7 +24,7 @@ namespace AlertUpdate.Controllers
             if (connectionStatus.LicenseValid == true)
             {
                 MMObjects objAL = new MMObjects();
-                objAL.ObjectParmeter = id;
+                objAL.ObjectParameter = id;
                 return View(objAL);
             }
             else
@@ -40,7 +40,7 @@ namespace AlertUpdate.Controllers
             if (connectionStatus.LicenseValid == true)
             {
                 MMObjects objAL = new MMObjects();
-                objAL.ObjectParmeter = id;
+                objAL.ObjectParameter = id;
                 return View(objAL);
             }
             else
@@ -436,7 +436,7 @@ namespace AlertUpdate.Controllers
                         obj.UserName = "";
                     }
 
-                    myRoot = FixedAlertSource.DoWork(obj, myRoot);
+                    myRoot = FixedAlertSource.AddOrEditProperty(obj, myRoot);
                 }
                 FixedAlertSource.WriteRootJson(myRoot);
 
@@ -517,7 +517,7 @@ namespace AlertUpdate.Controllers
                                 obj.UserName = "";
                             }
 
-                            myRoot = FixedAlertSource.DoWork(obj, myRoot);
+                            myRoot = FixedAlertSource.AddOrEditProperty(obj, myRoot);
                         }
 
                         FixedAlertSource.WriteRootJson(myRoot);
@@ -668,7 +668,7 @@ namespace AlertUpdate.Controllers
                     obj.UserName = "";
                 }
 
-                myRoot = FixedAlertSource.DoWork(obj, myRoot);
+                myRoot = FixedAlertSource.AddOrEditProperty(obj, myRoot);
                 FixedAlertSource.WriteRootJson(myRoot);
 
             }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace AlertUpdate.Models
 {
     /// <summary>
-    /// One entry in the rule file, keyed by Id. The Id is what FixedAlertSource.DoWork matches on.
+    /// One entry in the rule file, keyed by Id. The Id is what FixedAlertSource.AddOrEditProperty matches on.
     /// </summary>
     public class AlertSource
     {

@@ -34,14 +34,14 @@ namespace AlertUpdate.Models
         /// </summary>
         public static List<SelectListItem> GetTargetObjects(List<ScomObjects> scomGroups)
         {
-            List<SelectListItem> countryList = new List<SelectListItem>();
+            List<SelectListItem> groupList = new List<SelectListItem>();
 
             foreach (ScomObjects sg in scomGroups)
             {
-                countryList.Add(new SelectListItem { Text = sg.objname, Value = sg.objguid });
+                groupList.Add(new SelectListItem { Text = sg.objname, Value = sg.objguid });
             }
 
-            return countryList;
+            return groupList;
         }
 
         public static List<SelectListItem> GetCustomFields(Rootobject sessionSnowFields)
@@ -56,7 +56,7 @@ namespace AlertUpdate.Models
         /// index propNumber; any other action updates the property with the same group and field,
         /// or adds one. UserName is overwritten either way.
         /// </summary>
-        public static RootObject DoWork(FixedAlertSource fixedAlertSource, RootObject jsonOutput)
+        public static RootObject AddOrEditProperty(FixedAlertSource fixedAlertSource, RootObject jsonOutput)
         {
             List<Property> propertiesToModify = new List<Property>();
             // alertSources is filled but never read; only jsonOutput is changed.

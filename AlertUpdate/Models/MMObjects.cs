@@ -9,7 +9,7 @@ namespace AlertUpdate.Models
     public class MMObjects
     {
         public string[] ObjectsForMm { get; set; }
-        public string ObjectParmeter { get; set; }
+        public string ObjectParameter { get; set; }
         public string ObjectID { get; set; }
 
     }

@@ -13,16 +13,16 @@ namespace AlertUpdate.Models
         /// <summary>
         /// Puts a blank item first so the list starts with no selection.
         /// </summary>
-        public static MMTargetObjects GetTargetObjectsSQL(List<ScomObjects> omComputers)
+        public static MMTargetObjects GetTargetObjectsSQL(List<ScomObjects> groups)
         {
 
             MMTargetObjects omObjects = new MMTargetObjects();
 
             List<SelectListItem> targObjList = new List<SelectListItem>();
             targObjList.Add(new SelectListItem { Text = "", Value = "" });
-            foreach (ScomObjects omComputer in omComputers)
+            foreach (ScomObjects group in groups)
             {
-                targObjList.Add(new SelectListItem { Text = omComputer.objname, Value = omComputer.objguid.ToString() });
+                targObjList.Add(new SelectListItem { Text = group.objname, Value = group.objguid.ToString() });
             }
 
             omObjects.TargetObjectsList = targObjList;
@@ -32,28 +32,28 @@ namespace AlertUpdate.Models
         }
 
         /// <summary>
-        /// splitobejctNames must already be lower case, because only the management pack name is
+        /// splitObjectNames must already be lower case, because only the management pack name is
         /// lowered before the Contains check. A null array means nothing is preselected.
         /// </summary>
-        public static List<SelectListItem> GetSelectListMPs(List<Workflow> omComputers, string[] splitobejctNames)
+        public static List<SelectListItem> GetSelectListMPs(List<Workflow> workflows, string[] splitObjectNames)
         {
             List<SelectListItem> targObjList = new List<SelectListItem>();
-            foreach (Workflow omComputer in omComputers)
+            foreach (Workflow workflow in workflows)
             {
-                if (splitobejctNames != null)
+                if (splitObjectNames != null)
                 {
-                    if (splitobejctNames.Contains(omComputer.ManagementPack.ToLower()))
+                    if (splitObjectNames.Contains(workflow.ManagementPack.ToLower()))
                     {
-                        targObjList.Add(new SelectListItem { Text = omComputer.ManagementPack, Value = omComputer.ManagementPack, Selected = true });
+                        targObjList.Add(new SelectListItem { Text = workflow.ManagementPack, Value = workflow.ManagementPack, Selected = true });
                     }
                     else
                     {
-                        targObjList.Add(new SelectListItem { Text = omComputer.ManagementPack, Value = omComputer.ManagementPack });
+                        targObjList.Add(new SelectListItem { Text = workflow.ManagementPack, Value = workflow.ManagementPack });
                     }
                 }
                 else
                 {
-                    targObjList.Add(new SelectListItem { Text = omComputer.ManagementPack, Value = omComputer.ManagementPack });
+                    targObjList.Add(new SelectListItem { Text = workflow.ManagementPack, Value = workflow.ManagementPack });
                 }
             }
 
@@ -63,25 +63,25 @@ namespace AlertUpdate.Models
         /// Selection is decided by management pack name, not class name, so every class in a chosen
         /// pack is preselected.
         /// </summary>
-        public static List<SelectListItem> GetTargetClasses(List<Workflow> omComputers, string[] splitobejctNames)
+        public static List<SelectListItem> GetTargetClasses(List<Workflow> workflows, string[] splitObjectNames)
         {
             List<SelectListItem> targObjList = new List<SelectListItem>();
-            foreach (Workflow omComputer in omComputers)
+            foreach (Workflow workflow in workflows)
             {
-                if (splitobejctNames != null)
+                if (splitObjectNames != null)
                 {
-                    if (splitobejctNames.Contains(omComputer.ManagementPack.ToLower()))
+                    if (splitObjectNames.Contains(workflow.ManagementPack.ToLower()))
                     {
-                        targObjList.Add(new SelectListItem { Text = omComputer.ClassName, Value = omComputer.ClassName, Selected = true });
+                        targObjList.Add(new SelectListItem { Text = workflow.ClassName, Value = workflow.ClassName, Selected = true });
                     }
                     else
                     {
-                        targObjList.Add(new SelectListItem { Text = omComputer.ClassName, Value = omComputer.ClassName });
+                        targObjList.Add(new SelectListItem { Text = workflow.ClassName, Value = workflow.ClassName });
                     }
                 }
                 else
                 {
-                    targObjList.Add(new SelectListItem { Text = omComputer.ClassName, Value = omComputer.ClassName });
+                    targObjList.Add(new SelectListItem { Text = workflow.ClassName, Value = workflow.ClassName });
                 }
             }
 
@@ -92,13 +92,13 @@ namespace AlertUpdate.Models
         /// Builds one option group per distinct ClassName, keeping the first workflow of each.
         /// Items are then labelled by their class group, so Find always succeeds.
         /// </summary>
-        public static List<SelectListItem> GetRuleMonitors(List<Workflow> omComputers, string[] splitIDs)
+        public static List<SelectListItem> GetRuleMonitors(List<Workflow> workflows, string[] splitIDs)
         {
             List<SelectGrp> selectGrps = new List<SelectGrp>();
 
-            foreach (Workflow omComputer in omComputers.GroupBy(x => x.ClassName).Select(x => x.First()).ToList())
+            foreach (Workflow workflow in workflows.GroupBy(x => x.ClassName).Select(x => x.First()).ToList())
             {
-                selectGrps.Add(new SelectGrp() { ClassName = omComputer.ClassName, GroupName = new SelectListGroup { Name = "Class: " + omComputer.ClassName } });
+                selectGrps.Add(new SelectGrp() { ClassName = workflow.ClassName, GroupName = new SelectListGroup { Name = "Class: " + workflow.ClassName } });
             }
 
 
@@ -109,24 +109,24 @@ namespace AlertUpdate.Models
                 targObjList.Add(new SelectListItem { Text = "", Value = "" });
             }
 
-            foreach (Workflow omComputer in omComputers)
+            foreach (Workflow workflow in workflows)
             {
-                SelectGrp myGrp  = selectGrps.Find(item => item.ClassName == omComputer.ClassName);
+                SelectGrp myGrp  = selectGrps.Find(item => item.ClassName == workflow.ClassName);
                 if (splitIDs != null)
                 {
                     // IDs are compared exactly, so they must match the case of the workflow's iD.
-                    if (splitIDs.Contains(omComputer.iD))
+                    if (splitIDs.Contains(workflow.iD))
                     {
-                        targObjList.Add(new SelectListItem { Text = omComputer.Name, Value = omComputer.iD, Group = myGrp.GroupName, Selected = true });
+                        targObjList.Add(new SelectListItem { Text = workflow.Name, Value = workflow.iD, Group = myGrp.GroupName, Selected = true });
                     }
                     else
                     {
-                        targObjList.Add(new SelectListItem { Text = omComputer.Name, Value = omComputer.iD, Group = myGrp.GroupName });
+                        targObjList.Add(new SelectListItem { Text = workflow.Name, Value = workflow.iD, Group = myGrp.GroupName });
                     }
                 }
                 else
                 {
-                    targObjList.Add(new SelectListItem { Text = omComputer.Name, Value = omComputer.iD, Group = myGrp.GroupName });
+                    targObjList.Add(new SelectListItem { Text = workflow.Name, Value = workflow.iD, Group = myGrp.GroupName });
                 }
             }
 
@@ -136,14 +136,14 @@ namespace AlertUpdate.Models
         /// Same as GetRuleMonitors, but groups by WorkFlowType; a group's ClassName holds the type
         /// name.
         /// </summary>
-        public static List<SelectListItem> GetAlerts(List<Workflow> omComputers, string[] splitIDs)
+        public static List<SelectListItem> GetAlerts(List<Workflow> alerts, string[] splitIDs)
         {
             List<SelectGrp> selectGrps = new List<SelectGrp>();
 
-            foreach (Workflow omComputer in omComputers.GroupBy(x => x.WorkFlowType).Select(x => x.First()).ToList())
+            foreach (Workflow alert in alerts.GroupBy(x => x.WorkFlowType).Select(x => x.First()).ToList())
             {
-                selectGrps.Add(new SelectGrp() { ClassName = omComputer.WorkFlowType,
-                    GroupName = new SelectListGroup { Name = omComputer.WorkFlowType } });
+                selectGrps.Add(new SelectGrp() { ClassName = alert.WorkFlowType,
+                    GroupName = new SelectListGroup { Name = alert.WorkFlowType } });
             }
 
 
@@ -153,23 +153,23 @@ namespace AlertUpdate.Models
                 targObjList.Add(new SelectListItem { Text = "", Value = "" });
             }
 
-            foreach (Workflow omComputer in omComputers)
+            foreach (Workflow alert in alerts)
             {
-                SelectGrp myGrp = selectGrps.Find(item => item.ClassName == omComputer.WorkFlowType);
+                SelectGrp myGrp = selectGrps.Find(item => item.ClassName == alert.WorkFlowType);
                 if (splitIDs != null)
                 {
-                    if (splitIDs.Contains(omComputer.iD))
+                    if (splitIDs.Contains(alert.iD))
                     {
-                        targObjList.Add(new SelectListItem { Text = omComputer.Name, Value = omComputer.iD, Group = myGrp.GroupName, Selected = true });
+                        targObjList.Add(new SelectListItem { Text = alert.Name, Value = alert.iD, Group = myGrp.GroupName, Selected = true });
                     }
                     else
                     {
-                        targObjList.Add(new SelectListItem { Text = omComputer.Name, Value = omComputer.iD, Group = myGrp.GroupName });
+                        targObjList.Add(new SelectListItem { Text = alert.Name, Value = alert.iD, Group = myGrp.GroupName });
                     }
                 }
                 else
                 {
-                    targObjList.Add(new SelectListItem { Text = omComputer.Name, Value = omComputer.iD, Group = myGrp.GroupName });
+                    targObjList.Add(new SelectListItem { Text = alert.Name, Value = alert.iD, Group = myGrp.GroupName });
                 }
             }
 
@@ -180,14 +180,14 @@ namespace AlertUpdate.Models
         /// blank item. Then a single blank item is put back at the top, so there is never more than
         /// one blank entry.
         /// </summary>
-        public static List<SelectListItem> GetSnowFieldNames(Rootobject omComputers)
+        public static List<SelectListItem> GetSnowFieldNames(Rootobject snowFields)
         {
 
             List<SelectListItem> targObjList = new List<SelectListItem>();
             targObjList.Add(new SelectListItem { Text = "", Value = "" });
-            foreach (Result omComputer in omComputers.result)
+            foreach (Result field in snowFields.result)
             {
-                targObjList.Add(new SelectListItem { Text = omComputer.column_label, Value = omComputer.element });
+                targObjList.Add(new SelectListItem { Text = field.column_label, Value = field.element });
             }
             targObjList.RemoveAll(x => x.Text == "" && x.Value == "");
             targObjList.Insert(0, new SelectListItem { Text = "", Value = "" });

@@ -97,7 +97,7 @@ namespace AlertUpdate.Models
 
 
 
-        public static dynamic CreateIncidentNow(string token, string sCool)
+        public static dynamic CreateIncidentNow(string token, string recordJson)
         {
             var client = new RestClient("https://" + SiteGlobal.snowUrl + "/api/now/v1/table/incident");
 
@@ -120,7 +120,7 @@ namespace AlertUpdate.Models
             }
 
 
-            request.AddParameter("application/json", sCool, ParameterType.RequestBody);
+            request.AddParameter("application/json", recordJson, ParameterType.RequestBody);
             IRestResponse response = client.Execute(request);
 
             // Exception handling here..

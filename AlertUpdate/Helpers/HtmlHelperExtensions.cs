@@ -5,7 +5,7 @@ using System.Web.Mvc.Html;
 namespace AlertUpdate.Helpers
 {
 
-    public static class HMTLHelperExtensions
+    public static class HtmlHelperExtensions
     {
 
         /// <summary>

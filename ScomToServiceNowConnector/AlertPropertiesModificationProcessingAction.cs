@@ -55,8 +55,7 @@ namespace Microsoft.EnterpriseManagement.Mom.AlertUpdateConnector
             m_managementGroup = mg;
             m_windowsComputerClass = windowsComputerClass;
             m_hostingRelationship = hostingRelationship;
-            string s_user;
-            s_user = Quarovel.TurtleOut(ConfigurationManager.AppSettings["snowUsr"], "TURTLE_KEY_PLACEHOLDER");
+            string s_user = Quarovel.TurtleOut(ConfigurationManager.AppSettings["snowUsr"], "TURTLE_KEY_PLACEHOLDER");
             // Called before any override is read, so a failing web console lookup stops the alert
             // before anything is sent.
             var webConsoleURL = GenerateWebConsoleUrl(alert);
@@ -193,8 +192,7 @@ namespace Microsoft.EnterpriseManagement.Mom.AlertUpdateConnector
                 }
                 else
                 {
-                    string s_pass;
-                    s_pass = Quarovel.TurtleOut(ConfigurationManager.AppSettings["snowPass"], "TURTLE_KEY_PLACEHOLDER");
+                    string s_pass = Quarovel.TurtleOut(ConfigurationManager.AppSettings["snowPass"], "TURTLE_KEY_PLACEHOLDER");
                     client.Authenticator = new HttpBasicAuthenticator(s_user, s_pass);
                 }
                 request.AddParameter("application/json", jsonParam, ParameterType.RequestBody);

@@ -55,8 +55,6 @@ namespace AlertUpdate.Controllers
         public ActionResult ActionCreateIncident(string items, string rulemon)
         {
             ProcessResult pr = new ProcessResult();
-            String sMessage = "";
-            ProcessResult prgood = new ProcessResult();
             try
             {
                 if (Session["sessionWorkflows"] == null)
@@ -174,18 +172,14 @@ namespace AlertUpdate.Controllers
 
                     objAlert.Update("Alert Updated by SCOM To ServiceNow Connector");
 
-                    sMessage = "<b>Sucess:</b> Incident has been created in successfully in ServiceNow";
-                    prgood.Message = sMessage;
-                    prgood.Successful = true;
-
-                    pr = prgood;
+                    pr.Message = "<b>Sucess:</b> Incident has been created in successfully in ServiceNow";
+                    pr.Successful = true;
                 }
             }
             catch (Exception ex)
             {
 
-                sMessage = "<b>Error:</b> Creating Incident";
-                pr.Message = sMessage;
+                pr.Message = "<b>Error:</b> Creating Incident";
                 pr.Successful = false;
 
                 Common.LogEvent(pr.Message + " " + ex.Message, EventLogEntryType.Error, 11);
@@ -327,12 +321,11 @@ namespace AlertUpdate.Controllers
         {
             try
             {
-                FixedAlertSource obj = new FixedAlertSource { SelectedID = id, propNumber = propNumber };
                 RootObject myRoot = FixedAlertSource.GetRootJson();
 
                 foreach (AlertSource connector in myRoot.ConnectorConfig.AlertSources.AlertSource)
                 {
-                    if (connector.Id == obj.SelectedID)
+                    if (connector.Id == id)
                     {
 
                         if (connector.PropertiesToModify.Property.Count == 1)
@@ -455,8 +448,6 @@ namespace AlertUpdate.Controllers
         public ActionResult ActionCreateBasic(string items, string rulemon, string group)
         {
             ProcessResult pr = new ProcessResult();
-            String sMessage = "";
-            ProcessResult prgood = new ProcessResult();
             try
             {
                 if (Session["sessionWorkflows"] == null)
@@ -481,15 +472,10 @@ namespace AlertUpdate.Controllers
                     throw new System.Exception("No Rules or Monitors Selected");
                 }
                 
-                foreach (var rule in myRulemon)
+                foreach (var id in myRulemon)
                 {
-                    string id = rule;
-
                     foreach (var item in myItems)
                     {
-                        string name = item.Key;
-                        string value = item.Value;
-
                         string workflowType = sessionWorkflows.Find(i => i.iD == id).WorkFlowType;
 
                         RootObject myRoot = FixedAlertSource.GetRootJson();
@@ -499,9 +485,9 @@ namespace AlertUpdate.Controllers
                         for (int i = 0; i < mySplit.Length; i++)
                         {
                             FixedAlertSource obj = new FixedAlertSource();
-                            obj.NewValue = value;
+                            obj.NewValue = item.Value;
                             obj.GroupIdFilter = myGroup;
-                            obj.Name = name;
+                            obj.Name = item.Key;
                             obj.SelectedID = mySplit[i];
                             obj.workflowType = myTypes[i];
 
@@ -522,11 +508,8 @@ namespace AlertUpdate.Controllers
 
                         FixedAlertSource.WriteRootJson(myRoot);
 
-                        sMessage = "<b>Sucess:</b> ServiceNow Workflow has been created successfully";
-                        pr.Message = sMessage;
+                        pr.Message = "<b>Sucess:</b> ServiceNow Workflow has been created successfully";
                         pr.Successful = true;
-
-                        prgood = pr;
                     }
                 }
             }
@@ -776,8 +759,7 @@ namespace AlertUpdate.Controllers
             List<ScomObjects> sessionGroups = (List<ScomObjects>)Session["sessionGroups"];
 
 
-            MMTargetObjects model = new MMTargetObjects();
-            model = MMTargetObjects.GetTargetObjectsSQL(sessionGroups);
+            MMTargetObjects model = MMTargetObjects.GetTargetObjectsSQL(sessionGroups);
             return PartialView("_TargetObjectsPartial", model);
         }
     }

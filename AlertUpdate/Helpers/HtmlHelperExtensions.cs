@@ -44,8 +44,7 @@ namespace AlertUpdate.Helpers
         /// </summary>
         public static string PageClass(this HtmlHelper html)
         {
-            string currentAction = (string)html.ViewContext.RouteData.Values["action"];
-            return currentAction;
+            return (string)html.ViewContext.RouteData.Values["action"];
         }
     }
 }

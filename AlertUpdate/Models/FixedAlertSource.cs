@@ -59,26 +59,24 @@ namespace AlertUpdate.Models
         public static RootObject AddOrEditProperty(FixedAlertSource fixedAlertSource, RootObject jsonOutput)
         {
             List<Property> propertiesToModify = new List<Property>();
-            // alertSources is filled but never read; only jsonOutput is changed.
-            List<AlertSource> alertSources = new List<AlertSource>();
 
             // Throws if ConnectorConfig, AlertSources or the AlertSource list is null, for example
             // in a rule file with no sources.
-            if (jsonOutput.ConnectorConfig.AlertSources.AlertSource.Where(p => p.Id == (String)fixedAlertSource.SelectedID).Count() == 0)
+            if (jsonOutput.ConnectorConfig.AlertSources.AlertSource.Where(p => p.Id == fixedAlertSource.SelectedID).Count() == 0)
             {
 
                 AlertSource alertSourceItem = new AlertSource()
                 {
-                    Id = (String)fixedAlertSource.SelectedID,
-                    Type = (String)fixedAlertSource.workflowType,
-                    UserName = (String)fixedAlertSource.UserName
+                    Id = fixedAlertSource.SelectedID,
+                    Type = fixedAlertSource.workflowType,
+                    UserName = fixedAlertSource.UserName
                 };
 
                 Property prop = new Property()
                 {
-                    Name = (String)fixedAlertSource.Name,
-                    GroupIdFilter = (String)fixedAlertSource.GroupIdFilter,
-                    NewValue = (String)fixedAlertSource.NewValue
+                    Name = fixedAlertSource.Name,
+                    GroupIdFilter = fixedAlertSource.GroupIdFilter,
+                    NewValue = fixedAlertSource.NewValue
                 };
 
                 propertiesToModify.Add(prop);
@@ -90,15 +88,13 @@ namespace AlertUpdate.Models
 
                 alertSourceItem.PropertiesToModify = propModify;
 
-                alertSources.Add(alertSourceItem);
-
                 jsonOutput.ConnectorConfig.AlertSources.AlertSource.Add(alertSourceItem);
             }
             else
             {
                 foreach (AlertSource alertSourceItem in jsonOutput.ConnectorConfig.AlertSources.AlertSource)
                 {
-                    if (alertSourceItem.Id == (String)fixedAlertSource.SelectedID)
+                    if (alertSourceItem.Id == fixedAlertSource.SelectedID)
                     {
                         if (fixedAlertSource.propAction == "Edit")
                         {
@@ -106,9 +102,9 @@ namespace AlertUpdate.Models
                             // to 0, and text that is not a number throws a FormatException.
                             Property prop = alertSourceItem.PropertiesToModify.Property[Convert.ToInt16(fixedAlertSource.propNumber)];
 
-                            prop.Name = (String)fixedAlertSource.Name;
-                            prop.GroupIdFilter = (String)fixedAlertSource.GroupIdFilter;
-                            prop.NewValue  = (String)fixedAlertSource.NewValue;
+                            prop.Name = fixedAlertSource.Name;
+                            prop.GroupIdFilter = fixedAlertSource.GroupIdFilter;
+                            prop.NewValue  = fixedAlertSource.NewValue;
                         }
                         else
                         {
@@ -119,7 +115,7 @@ namespace AlertUpdate.Models
                             {
                                 // A property is matched on group and field name together, so the
                                 // same field can hold different values per group.
-                                if (propModItem.GroupIdFilter == (String)fixedAlertSource.GroupIdFilter && propModItem.Name == (String)fixedAlertSource.Name)
+                                if (propModItem.GroupIdFilter == fixedAlertSource.GroupIdFilter && propModItem.Name == fixedAlertSource.Name)
                                 {
                                     foundMatch = true;
                                     prop = propModItem;
@@ -129,17 +125,17 @@ namespace AlertUpdate.Models
 
                             if(foundMatch)
                             {
-                                prop.Name = (String)fixedAlertSource.Name;
-                                prop.GroupIdFilter = (String)fixedAlertSource.GroupIdFilter;
-                                prop.NewValue = (String)fixedAlertSource.NewValue;
+                                prop.Name = fixedAlertSource.Name;
+                                prop.GroupIdFilter = fixedAlertSource.GroupIdFilter;
+                                prop.NewValue = fixedAlertSource.NewValue;
                             }
                             else
                             {
                                 Property myProp = new Property()
                                 {
-                                    Name = (String)fixedAlertSource.Name,
-                                    GroupIdFilter = (String)fixedAlertSource.GroupIdFilter,
-                                    NewValue = (String)fixedAlertSource.NewValue
+                                    Name = fixedAlertSource.Name,
+                                    GroupIdFilter = fixedAlertSource.GroupIdFilter,
+                                    NewValue = fixedAlertSource.NewValue
                                 };
 
                                 alertSourceItem.PropertiesToModify.Property.Add(myProp);
@@ -147,7 +143,7 @@ namespace AlertUpdate.Models
                         
                         }
 
-                        alertSourceItem.UserName = (String)fixedAlertSource.UserName;
+                        alertSourceItem.UserName = fixedAlertSource.UserName;
 
                     }
                 }
@@ -162,7 +158,7 @@ namespace AlertUpdate.Models
         /// </summary>
         public static RootObject GetRootJson()
         {
-            string myConfigurationFilePath = (String)WebConfigurationManager.AppSettings["ConfigurationFilePath"];
+            string myConfigurationFilePath = WebConfigurationManager.AppSettings["ConfigurationFilePath"];
             return JsonConvert.DeserializeObject<RootObject>(File.ReadAllText(
                 string.Format(CultureInfo.InvariantCulture, myConfigurationFilePath)));
         }
@@ -173,7 +169,7 @@ namespace AlertUpdate.Models
         /// </summary>
         public static void WriteRootJson(RootObject jsonOutput)
         {
-            string configurationFilePath = (String)WebConfigurationManager.AppSettings["ConfigurationFilePath"];
+            string configurationFilePath = WebConfigurationManager.AppSettings["ConfigurationFilePath"];
             string json = JsonConvert.SerializeObject(jsonOutput, Formatting.Indented);
             File.WriteAllText(configurationFilePath, json);
         }

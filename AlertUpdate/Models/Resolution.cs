@@ -29,11 +29,9 @@ namespace AlertUpdate.Models
             cn.Open();
 
             string sql = "SELECT ResolutionStateName, ResolutionState FROM dbo.ResolutionStateView";
-            SqlDataReader dr = null;
-
             SqlCommand cmd = new SqlCommand(sql, cn);
 
-            dr = cmd.ExecuteReader();
+            SqlDataReader dr = cmd.ExecuteReader();
 
             while (dr.Read())
             {

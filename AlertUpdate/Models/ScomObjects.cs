@@ -24,10 +24,8 @@ namespace AlertUpdate.Models
             string sql = "SELECT DISTINCT Id,DisplayName FROM dbo.EnterpriseManagementObjectView AS SourceView INNER JOIN (SELECT DISTINCT [BaseManagedEntityId] FROM dbo.[TypedManagedEntity] TME WITH(NOLOCK) JOIN [dbo].[DerivedManagedTypes] DT ON DT.[DerivedTypeId] = TME.[ManagedTypeId] WHERE DT.[BaseTypeId] = 'D0B32736-5344-2FCC-74B3-F72DC64EF572' AND TME.IsDeleted = 0) AS ManagedTypeIdForManagedEntitiesByManagedTypeAndDerived ON ManagedTypeIdForManagedEntitiesByManagedTypeAndDerived.[BaseManagedEntityId] = SourceView.[BaseManagedEntityId] where Name IS Null ORDER BY DisplayName";
 
 
-            SqlDataReader reader = null;
-
             SqlCommand command = new SqlCommand(sql, conn);
-            reader = command.ExecuteReader();
+            SqlDataReader reader = command.ExecuteReader();
             while (reader.Read())
             {
                 scominfo.Add(new ScomObjects()

@@ -62,7 +62,7 @@ namespace AlertUpdate.Models
             IRestResponse response = client.Execute(request);
 
             // Exception handling here..
-            if ((int)response.StatusCode == 0)
+            if (response.StatusCode == 0)
             {
                 string snowErr = "Error Msg: Error connecting to ServiceNow URL";
                 Common.LogEvent(snowErr + " HTTPStatusCode == 0",
@@ -124,7 +124,7 @@ namespace AlertUpdate.Models
             IRestResponse response = client.Execute(request);
 
             // Exception handling here..
-            if ((int)response.StatusCode == 0)
+            if (response.StatusCode == 0)
             {
                 string snowErr = "Error Msg: Error connecting to ServiceNow URL";
                 Common.LogEvent(snowErr + " HTTPStatusCode == 0",
@@ -152,9 +152,7 @@ namespace AlertUpdate.Models
 
             // End Exception handling
 
-            JObject ss = JObject.Parse(response.Content);
-
-            return ss;
+            return JObject.Parse(response.Content);
         }
 
 
@@ -183,7 +181,7 @@ namespace AlertUpdate.Models
 
             // Exception handling here..
 
-            if ((int)response.StatusCode == 0)
+            if (response.StatusCode == 0)
             {
                 string snowErr = "Error Msg: Error connecting to ServiceNow URL";
                 Common.LogEvent(snowErr + " HTTPStatusCode == 0",
@@ -264,7 +262,7 @@ namespace AlertUpdate.Models
 
 
             // Exception handling here..
-            if ((int)response.StatusCode == 0)
+            if (response.StatusCode == 0)
             {
                 throw new System.Exception("Error Msg: Error connecting to ServiceNow URL");
             }

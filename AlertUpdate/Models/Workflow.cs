@@ -148,14 +148,12 @@ AND (mv.LanguageCode = 'ENU' OR mv.LanguageCode IS NULL)
 " + addWhereUM2 + addWhere;
 
 
-            SqlDataReader reader = null;
-
             SqlCommand command = new SqlCommand(sql, conn);
             for (int n = 0; n < excludedIds.Count; n++)
             {
                 command.Parameters.AddWithValue("@mp" + n, excludedIds[n]);
             }
-            reader = command.ExecuteReader();
+            SqlDataReader reader = command.ExecuteReader();
             while (reader.Read())
             {
                 alertinfo.Add(new Workflow()
@@ -208,10 +206,8 @@ End) AS 'AlertSeverity'
   order by Severity desc, TimeAdded desc";
 
 
-            SqlDataReader reader = null;
-
             SqlCommand command = new SqlCommand(sql, conn);
-            reader = command.ExecuteReader();
+            SqlDataReader reader = command.ExecuteReader();
             while (reader.Read())
             {
                 alertinfo.Add(new Workflow()

@@ -61,15 +61,15 @@ namespace Microsoft.EnterpriseManagement.Mom.AlertUpdateConnector
             var webConsoleURL = GenerateWebConsoleUrl(alert);
             List<SnowAlert> snowAlerts = new List<SnowAlert>();
 
-                // Main Description
-                string description = "Server: " + alert.MonitoringObjectPath + "\n" + alert.Description + "\n" + webConsoleURL;
+            // Main Description
+            string description = "Server: " + alert.MonitoringObjectPath + "\n" + alert.Description + "\n" + webConsoleURL;
 
-                // ServiceNow requirements for all API calls
-                snowAlerts.Add(new SnowAlert { snowKey = "short_description", snowValue = alert.MonitoringObjectPath + " : " + alert.Name });
-                // The four default fields are added first so a matching override can replace them.
-                snowAlerts.Add(new SnowAlert { snowKey = "description", snowValue = description });
-                snowAlerts.Add(new SnowAlert { snowKey = "caller_id", snowValue = s_user });
-                snowAlerts.Add(new SnowAlert { snowKey = "cmdb_ci", snowValue = alert.MonitoringObjectPath });
+            // ServiceNow requirements for all API calls
+            snowAlerts.Add(new SnowAlert { snowKey = "short_description", snowValue = alert.MonitoringObjectPath + " : " + alert.Name });
+            // The four default fields are added first so a matching override can replace them.
+            snowAlerts.Add(new SnowAlert { snowKey = "description", snowValue = description });
+            snowAlerts.Add(new SnowAlert { snowKey = "caller_id", snowValue = s_user });
+            snowAlerts.Add(new SnowAlert { snowKey = "cmdb_ci", snowValue = alert.MonitoringObjectPath });
 
             // assignmentGroup, groupId and appliedOverrides track the first group that matched;
             // groupId stays empty until one does.

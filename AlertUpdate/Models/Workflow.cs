@@ -37,31 +37,31 @@ namespace AlertUpdate.Models
         public static List<Workflow> GetWorkflowsSQL()
         {
 
-            string addWhere = "";
+            string excludedMpsWhere = "";
 
-            string Ex = SiteGlobal.ExcludedMpIDs;
-            string addWhere2 = "";
-            string addWhere3 = "";
-            string addWhereUm = "";
-            string addWhereUM2 = "";
+            string excludedMpIds = SiteGlobal.ExcludedMpIDs;
+            string performanceCollectionWhere = "";
+            string eventCollectionWhere = "";
+            string deprecatedRulesWhere = "";
+            string deprecatedMonitorsWhere = "";
             List<string> excludedIds = new List<string>();
 
 
-            if (!Ex.IsNullOrWhiteSpace())
+            if (!excludedMpIds.IsNullOrWhiteSpace())
             {
-                Ex = Ex.Replace(" ", "");
-                if (Ex.Contains(","))
+                excludedMpIds = excludedMpIds.Replace(" ", "");
+                if (excludedMpIds.Contains(","))
                 {
-                    foreach (string excludedId in Ex.Split(','))
+                    foreach (string excludedId in excludedMpIds.Split(','))
                     {
-                        addWhere = addWhere + " and mpv.Name <> @mp" + excludedIds.Count;
+                        excludedMpsWhere = excludedMpsWhere + " and mpv.Name <> @mp" + excludedIds.Count;
                         excludedIds.Add(excludedId);
                     }
                 }
                 else
                 {
-                    addWhere = "and mpv.Name <> @mp0";
-                    excludedIds.Add(Ex);
+                    excludedMpsWhere = "and mpv.Name <> @mp0";
+                    excludedIds.Add(excludedMpIds);
 
 
                 }
@@ -70,19 +70,19 @@ namespace AlertUpdate.Models
 
             if (SiteGlobal.PerformanceCollectionDisabled)
             {
-                addWhere2 = "AND rv.Category <> 'PerformanceCollection' ";
+                performanceCollectionWhere = "AND rv.Category <> 'PerformanceCollection' ";
             }
 
             if (SiteGlobal.EventCollectionDisabled)
             {
-                addWhere3 = "and rv.Category <> 'EventCollection' ";
+                eventCollectionWhere = "and rv.Category <> 'EventCollection' ";
             }
 
 
             if (SiteGlobal.DeprecatedDisabled)
             {
-                addWhereUm = "and rv.DisplayName NOT Like '%Deprecated%' ";
-                addWhereUM2 = "and mv.DisplayName NOT Like '%Deprecated%' ";
+                deprecatedRulesWhere = "and rv.DisplayName NOT Like '%Deprecated%' ";
+                deprecatedMonitorsWhere = "and mv.DisplayName NOT Like '%Deprecated%' ";
 
 
             }
@@ -122,7 +122,7 @@ JOIN ManagedTypeView mtv ON mtv.Id = rv.TargetMonitoringClassId
 WHERE (mpv.LanguageCode = 'ENU' OR mpv.LanguageCode IS NULL)
 AND (mtv.LanguageCode = 'ENU' OR mtv.LanguageCode IS NULL)
 AND (rv.LanguageCode = 'ENU' OR rv.LanguageCode IS NULL)
-" + addWhere2 + addWhere3 + addWhereUm + addWhere + @"
+" + performanceCollectionWhere + eventCollectionWhere + deprecatedRulesWhere + excludedMpsWhere + @"
 UNION
 SELECT mv.Id AS 'Id',
 mv.Name AS 'FullName',
@@ -145,7 +145,7 @@ JOIN ManagedTypeView mtv ON mtv.Id = mv.TargetMonitoringClassId
 WHERE (mpv.LanguageCode = 'ENU' OR mpv.LanguageCode IS NULL)
 AND (mtv.LanguageCode = 'ENU' OR mtv.LanguageCode IS NULL)
 AND (mv.LanguageCode = 'ENU' OR mv.LanguageCode IS NULL)
-" + addWhereUM2 + addWhere;
+" + deprecatedMonitorsWhere + excludedMpsWhere;
 
 
             SqlCommand command = new SqlCommand(sql, conn);
